@@ -254,10 +254,10 @@ namespace BriteLin
 
 			uccNXZahyo.ZahyoValue = newx + kx;
 			uccNYZahyo.ZahyoValue = newy + ky;
-			if (uccKZZahyo.ZahyoValue > -10000) uccNZZahyo.ZahyoValue = uccKZZahyo.ZahyoValue + vlen;
+			if (uccKZZahyo.ZahyoValue > -10000) uccNZZahyo.ZahyoValue = uccKZZahyo.ZahyoValue + kh + vlen - fh;
 			
 			bCalcO = true;
-			uccNNZahyo.KakudoString = NextName();
+			if (uccNNZahyo.KakudoString == "") uccNNZahyo.KakudoString = NextName();
 
 			frmCalcData fp;
 			fp = (frmCalcData)(this.ParentForm);
@@ -337,6 +337,7 @@ namespace BriteLin
 			frm = ((frmCalcData)(this.ParentForm));
 			frm.RetZanyo(uccNNZahyo.KakudoString,
 						 uccNXZahyo.ZahyoValue, uccNYZahyo.ZahyoValue, uccNZZahyo.ZahyoValue);
+			uccNNZahyo.KakudoString = NextName();
 			frm = null;
 			
 		}

@@ -911,7 +911,7 @@ namespace BriteLin
 			}
 			switch(iResultType) {
 				case 2:
-					sLine="LB,"+dGridView1["N2",4].Value.ToString()+","+dGridView1["X2",4].Value.ToString()+
+					sLine="LB,"+dGridView1["P2",4].Value.ToString()+","+dGridView1["X2",4].Value.ToString()+
 						","+dGridView1["Y2",4].Value.ToString();
 					cXml.AddItem1("row",sLine);
 					break;

@@ -657,6 +657,7 @@ namespace BriteLin
 			double dX3, dY3, dX4, dY4, dLL;
 			dX3 = dY3 = dX4 = dY4 = dLL = 0.0;
 			str1 = "";
+			bCalc = false;
 			// 直線が垂直の時
 			if (UAX == UPX)
 			{
@@ -670,7 +671,7 @@ namespace BriteLin
 					dY4 = dPointAY[2];
 					dX3 = UAX + (UAX - dPointAX[2]);
 					dY3 = dPointAY[2];
-					dLL = Math.Abs((UAX - dPointAX[2]) * 2);
+					dLL = Math.Abs(UAX - dPointAX[2]);
 					bCalc = true;
 				}
 			}
@@ -683,7 +684,7 @@ namespace BriteLin
 					dY4 = UBY;
 					dX3 = dPointAX[2];
 					dY3 = UBY + (UBY - dPointAY[2]);
-					dLL = Math.Abs((UBY - dPointAY[2]) * 2);
+					dLL = Math.Abs(UBY - dPointAY[2]);
 					bCalc = true;
 				}
 				else

@@ -1003,7 +1003,6 @@ namespace BriteLin
 		        if (sShift != "無")
 		        {
 		            sHdai = sHdai + "長さ," + dGridView[12,i].Value.ToString();
-		            cXml.AddItems("text","長さ","110,56;25,7","");
 		            if (dGridView[1,i].Value == null) 
 		                sUKi = ",(シフト点)," ;
 		            else

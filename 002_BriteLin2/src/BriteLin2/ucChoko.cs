@@ -636,6 +636,7 @@ namespace BriteLin
 			dKoux = 0;
 			dKouy = 0;
 			string sMsg = "";
+			bCalc = false;
 			if (dax == dbx)
 			{
 				//直線１、二つの頂点が垂直

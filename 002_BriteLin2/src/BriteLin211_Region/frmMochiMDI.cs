@@ -418,7 +418,7 @@ namespace BriteLin
             {
                 string sPath = Application.StartupPath;
                 xDoc.XmlResolver = null;
-                xDoc.Load(sPath + "\\BriteLinSet21.xml");
+                xDoc.Load(System.IO.Path.Combine(sPath, "BriteLinSet21.xml"));
                 string[] buff = { "" };
                 buff = buff[0].Split(',');
                 XmlNode nd = xDoc.SelectSingleNode("/mochiset/startup/position");
@@ -546,7 +546,7 @@ namespace BriteLin
             string spath = Application.StartupPath;
             try
             {
-                xDoc.Save(spath + "\\BriteLinSet21.xml");
+                xDoc.Save(System.IO.Path.Combine(spath, "BriteLinSet21.xml"));
             }
             catch
             {
@@ -586,7 +586,7 @@ namespace BriteLin
             string sPath = Application.StartupPath;
             try
             {
-                xDoc.Save(sPath + "\\BriteLinSet21.xml");
+                xDoc.Save(System.IO.Path.Combine(sPath, "BriteLinSet21.xml"));
             }
             catch
             {

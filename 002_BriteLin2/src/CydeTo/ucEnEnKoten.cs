@@ -1368,6 +1368,7 @@ namespace BriteLin
 			sRange1 = "";
 			sRange2 = "";
 			btnToroku.Enabled = false;//注釈：登録ボタン使えなく
+			iResultType = 0;
 		}
 		/// <summary>
 		/// グリッドのクリア
@@ -1472,7 +1473,7 @@ namespace BriteLin
 						if (sRs != "")
 						{
 							sRs = Convert.ToDouble(sRs).ToString("0.000");
-							dGridView1[iColx, iRowy].Value = sRs;
+							if (dGridView1[iColx, iRowy].Value.ToString() != sRs) dGridView1[iColx, iRowy].Value = sRs;
 						}
 					}
 				}

@@ -161,9 +161,11 @@ namespace BriteLin
 			switch (rdo.Name)
 			{
 				case "rdoNin":
+					numUDK.Value = 0;
 					dResultIdo	= (dIdoKKed[0] + dIdoKKed[1])/2; // 両緯度の中間を自動でセットする。
 					dResultKed	= (dIdoKKed[2] + dIdoKKed[3])/2; // 両経度の中間を自動でセットする。
-					numUDK.Value = 0;
+					numUDSetIdo.Value = Convert.ToDecimal(dResultIdo);
+					numUDSetKed.Value = Convert.ToDecimal(dResultKed);
 					numUDK.Enabled = false;
 					numUDSetIdo.Enabled = true;
 					numUDSetKed.Enabled = true;

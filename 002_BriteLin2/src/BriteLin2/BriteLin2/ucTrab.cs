@@ -214,7 +214,7 @@ namespace BriteLin
 			//----
 			double dHoukaku = 0;
 			double dHeikin = 0;
-			dSu += dBK;
+			if(!chkHoko.Checked) dSu += dBK;
 			dHoukaku = dSu;
 			dSu *= 3.141592653589793;
 			dSu /= 180;
@@ -907,6 +907,7 @@ namespace BriteLin
 							iHnago ++;
 							if(iHnago == 27)
 							{
+								cXml.NewPageMake();
 								iPageNum ++;
 								sPage = "Page :  " + iPageNum.ToString();
 								if(iForm < dGView.Rows.Count) PrnPageHead(cXml, 27, sTitle, sPage, sDate);

@@ -250,6 +250,9 @@ namespace BriteLin
 								if(bSeisu==false) sMoji+=s;
 								bSeisu=true;
 								continue;
+							case "-":
+								if(sMoji=="") sMoji+=s;
+								continue;
 							case "１":
 								sMoji+="1";
 								continue;

@@ -1044,7 +1044,7 @@ namespace BriteLin {
 								  dGridView[6,i].Value.ToString() ;
 					if ( bLateFlag )
 					{
-						sLastData	+= "LC,";
+						sLastData	= "LC," + sLastData;
 						xDoc.AddItem1( "row" , sLastData );
 						sLastData	= "LD," + sData ;
 						xDoc.AddItem1( "row" , sLastData );
@@ -1052,7 +1052,7 @@ namespace BriteLin {
 					}
 					else
 					{
-						sLastData += "LF,";
+						sLastData = "LF," + sLastData;
 						xDoc.AddItem1( "row" , sLastData );
 					}
 				}
@@ -1073,6 +1073,7 @@ namespace BriteLin {
 			pXmlDocGet() ;
 			uccPanel.GraphXml	= ppDoc ;
 			bCalcO	= false ;
+			bFirst	= true ;
 		}
 	}
 }

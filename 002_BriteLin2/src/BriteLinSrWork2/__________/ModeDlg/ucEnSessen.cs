@@ -828,6 +828,7 @@ namespace BriteLin
         {
             ClearGrid(0);
             btnToroku.Enabled = false;
+            iResultType = 0;
         }
         private void ClearGrid(int iTp)
         {
@@ -849,6 +850,7 @@ namespace BriteLin
                     if (j != 4) dGridView1[j, i].Value = "";
                 }
             }
+            if (iTp != 2) sRangLong = "";
             iType = 0;
         }
         private void RdoEnOnClicked(System.Object obj, System.EventArgs ea)
@@ -892,7 +894,7 @@ namespace BriteLin
                     if (sRe != "")
                     {
                         sRe = Convert.ToDouble(sRe).ToString("0.000");
-                        dGridView1[iCol, iRow].Value = sRe;
+                        if (dGridView1[iCol, iRow].Value.ToString() != sRe) dGridView1[iCol, iRow].Value = sRe;
                     }
                 }
             }

@@ -760,7 +760,7 @@ namespace BriteLin
         sKyori="LI,周長:"+dGridView["L",3].Value.ToString()+","+dSfcMinX.ToString()+","+dSfcMinY.ToString();
         pxSfcMake.AddItem1("row",sKyori);
         dSfcMinX=dSfcMinX-3;
-        sKyori="LI,面積:"+dGridView["K",3].Value.ToString()+","+dSfcMinX.ToString()+","+dSfcMinY.ToString();
+        sKyori="LI,面積:"+dMensek.ToString("0.000")+","+dSfcMinX.ToString()+","+dSfcMinY.ToString();
         pxSfcMake.AddItem1("row",sKyori);
       }
       //
@@ -1092,7 +1092,7 @@ namespace BriteLin
             else
               dValu=Convert.ToDouble(sLen);
             sLen=dValu.ToString("0.000");
-            dGridView[iCol,iRow].Value=sLen;
+            if(dGridView[iCol,iRow].Value.ToString()!=sLen) dGridView[iCol,iRow].Value=sLen;
           }
         }
       }
