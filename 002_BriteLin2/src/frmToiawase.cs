@@ -58,7 +58,15 @@ namespace BriteLin
 		{
 			try
 			{
-				Process.Start(sKeijibanURL);
+				try
+				{
+					Process.Start(sKeijibanURL);
+				}
+				catch (System.ComponentModel.Win32Exception)
+				{
+					// Mono（Linux）は URL を直接開けないので xdg-open に渡す。
+					Process.Start("xdg-open", sKeijibanURL);
+				}
 				lnkKeijiban.LinkVisited = true;
 			}
 			catch (Exception err)

@@ -1215,7 +1215,7 @@ namespace BriteLin
 					if(sVal != "") {
 						//小数点以下３桁に整形する
 						sVal = Convert.ToDouble(sVal).ToString("0.000");
-						dGridView1[iCol,iRow].Value = sVal;
+						if(dGridView1[iCol,iRow].Value.ToString() != sVal) dGridView1[iCol,iRow].Value = sVal;
 					}
 				}
 			} catch(Exception err) {

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using BriteLin;
+using Xunit;
+
+public class FileTests
+{
+    static string TmpFile(string sName)
+    {
+        return Path.Combine(Path.GetTempPath(), "britelin_" + sName);
+    }
+
+    // KML を開くと座標系を尋ねるダイアログが出るので、出たらそのまま閉じる（自動で選ばれた系）
+    static void KeiDialogTojiru()
+    {
+        Timer t = new Timer();
+        t.Interval = 200;
+        t.Tick += delegate
+        {
+            foreach (Form frm in Application.OpenForms)
+                if (frm is frmQZakei) { frm.Close(); t.Stop(); return; }
+        };
+        t.Start();
+    }
+
+    [Theory]
+    [InlineData("mxf", true)]
+    [InlineData("xml", true)]
+    [InlineData("csv", true)]
+    [InlineData("txt", true)]
+    [InlineData("sim", true)]
+    [InlineData("sfc", false)]
+    [InlineData("kml", true)]
+    public void SavedListOpensAgainWithTheSamePoints(string sKaku, bool bZ)
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "基準点１", -35363.238, -5992.92, 3.5);
+        Hojo.Uchikomi(f, "P2", -35300.5, -5900.125, -1.25);
+        string sFile = TmpFile("kaku." + sKaku);
+        f.ZahyoGridSave(sFile);
+        f.Close();
+
+        frmCalcData g = Hojo.DataWindow();
+        if (sKaku == "kml") KeiDialogTojiru();
+        g.DataFileOpen(sFile);
+        Assert.Equal(sFile, g.Text);
+        Assert.Equal(2, g.ZahyoDataNum);
+        Assert.Equal("基準点１", Hojo.Cell(g, "Tenmei", 0));
+        Assert.Equal("P2", Hojo.Cell(g, "Tenmei", 1));
+        Assert.Equal(-35300.5, Convert.ToDouble(Hojo.Cell(g, "X", 1)), 3);
+        Assert.Equal(-5900.125, Convert.ToDouble(Hojo.Cell(g, "Y", 1)), 3);
+        if (bZ) Assert.Equal(-1.25, Convert.ToDouble(Hojo.Cell(g, "Z", 1)), 3);
+
+        // 上書き保存は開いたファイルへ
+        Hojo.Uchikomi(g, "P3", 1, 2, 0);
+        g.ZahyoGridSave();
+        g.Close();
+        frmCalcData h = Hojo.DataWindow();
+        if (sKaku == "kml") KeiDialogTojiru();
+        h.DataFileOpen(sFile);
+        Assert.Equal(3, h.ZahyoDataNum);
+        h.Close();
+    }
+
+    [Fact]
+    public void HandWrittenShiftJisSimaIsRead()
+    {
+        string sFile = TmpFile("te.sim");
+        File.WriteAllText(sFile, "G00,01,現場,\r\nZ00,座標データ,\r\nA00,\r\nA01,1,境界杭,100.123,-200.456,12.300,\r\nA01,2,ＫＢＭ,0.5,1.5,,\r\nA99,\r\n", Encoding.GetEncoding(932));
+        frmCalcData f = Hojo.DataWindow();
+        f.DataFileOpen(sFile);
+        Assert.Equal(2, f.ZahyoDataNum);
+        Assert.Equal("境界杭", Hojo.Cell(f, "Tenmei", 0));
+        Assert.Equal("-200.456", Hojo.Cell(f, "Y", 0));
+        Assert.Equal("ＫＢＭ", Hojo.Cell(f, "Tenmei", 1));
+        f.Close();
+    }
+
+    [Fact]
+    public void KmlPointLandsAtKnownPlaneCoordinates()
+    {
+        string sFile = TmpFile("tokyo.kml");
+        File.WriteAllText(sFile, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document>"
+            + "<Placemark><name>東京駅</name><Point><coordinates>139.767125,35.681236,0</coordinates></Point></Placemark>"
+            + "</Document></kml>");
+        frmCalcData f = Hojo.DataWindow();
+        KeiDialogTojiru();
+        f.DataFileOpen(sFile);
+        Assert.Equal(9, f.DefaultZahyokei);
+        Assert.Equal("東京駅", Hojo.Cell(f, "Tenmei", 0));
+        Assert.Equal(-35363.238, Convert.ToDouble(Hojo.Cell(f, "X", 0)), 3);
+        Assert.Equal(-5992.920, Convert.ToDouble(Hojo.Cell(f, "Y", 0)), 3);
+        Assert.Equal(35.681236, Convert.ToDouble(Hojo.Cell(f, "Ido", 0)), 6);
+        f.Close();
+    }
+}

@@ -1,0 +1,141 @@
+using System.Windows.Forms;
+using System.Xml;
+using BriteLin;
+using Xunit;
+
+public class KeisanTestsC
+{
+    static void Oshite(object o, string sRadio)
+    {
+        Hojo.Get<RadioButton>(o, sRadio).PerformClick();
+    }
+
+    [Fact]
+    public void EnEnKotenThreePointCircleAndCenterPointCircleMeetTwiceAndTorokuAddsBoth()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "P1", 15, 20);
+        Hojo.Uchikomi(f, "P2", 13, 24);
+        Hojo.Uchikomi(f, "P3", 6, 17);
+        Hojo.Uchikomi(f, "C", 18, 20);
+        Hojo.Uchikomi(f, "D", 18, 25);
+        ucEnEnKoten uc = Hojo.Keisan<ucEnEnKoten>(f, 8);
+        Oshite(uc, "rdoRL1");                       // 円１：円周上の３点
+        for (int i = 0; i < 3; i++) Hojo.DoubleClick(f, i);
+        Oshite(uc, "rdoCL2");                       // 円２：中心と円周上点
+        Hojo.DoubleClick(f, 3);
+        Hojo.DoubleClick(f, 4);
+        DataGridView g = Hojo.Get<DataGridView>(uc, "dGridView1");
+        // P1,P2,P3 の外心：(15-10)²+(20-20)² = (13-10)²+(24-20)² = (6-10)²+(17-20)² = 25 → 中心 (10,20)、半径 5
+        Assert.Equal("10.000", g["X1", 0].Value);
+        Assert.Equal("20.000", g["Y1", 0].Value);
+        Assert.Equal("5.000", g["X1", 2].Value);
+        Hojo.Click(uc, "btnCalc");
+        Assert.True(f.KeisanShimashitaka());
+
+        // 中心間 8、両半径 5：中点 (14,20) から垂直に √(25-16) = 3 → (14,23) と (14,17)
+        Hojo.Click(uc, "btnToroku");
+        Assert.Equal(7, f.ZahyoDataNum);
+        Assert.Equal("交点１", Hojo.Cell(f, "Tenmei", 5));
+        Assert.Equal("14.000", Hojo.Cell(f, "X", 5));
+        Assert.Equal("23.000", Hojo.Cell(f, "Y", 5));
+        Assert.Equal("交点２", Hojo.Cell(f, "Tenmei", 6));
+        Assert.Equal("14.000", Hojo.Cell(f, "X", 6));
+        Assert.Equal("17.000", Hojo.Cell(f, "Y", 6));
+        f.Close();
+    }
+
+    [Fact]
+    public void EnEnKotenTypedRadiiTouchOutsideAndClearLeavesNothingToPrint()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "C", 6, 8);
+        ucEnEnKoten uc = Hojo.Keisan<ucEnEnKoten>(f, 8);
+        DataGridView g = Hojo.Get<DataGridView>(uc, "dGridView1");
+        Oshite(uc, "rdoPR1");                       // 円１：中心・半径入力
+        Hojo.DoubleClick(f, 0);
+        g["X1", 2].Value = "4";                     // 半径を打ち込む（Mono で CellValueChanged が回り続けないこと）
+        Oshite(uc, "rdoCL2");
+        Oshite(uc, "rdoPR2");
+        Hojo.DoubleClick(f, 1);
+        g["X2", 2].Value = "6";
+        Assert.Equal("4.000", g["X1", 2].Value);
+        Assert.Equal("6.000", g["X2", 2].Value);
+        Hojo.Click(uc, "btnCalc");
+        // 中心間 √(36+64) = 10 = 4+6 → 外接、接点は A から C へ 4/10：(2.4, 3.2)
+        Assert.Equal("外接円", g["N1", 6].Value);
+        Assert.Equal("2.400", g["X1", 6].Value);
+        Assert.Equal("3.200", g["Y1", 6].Value);
+
+        Hojo.Click(uc, "btnClear");
+        Assert.False(f.KeisanShimashitaka());
+        f.KekkaPDocMake();                          // 空のグリッドから帳票を作ろうとして FormatException にならない
+        f.Close();
+    }
+
+    [Fact]
+    public void HeronThreePointsFromListGiveSidesAreaAndFourFieldSfcAreaRow()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "B", 60, 0);
+        Hojo.Uchikomi(f, "C", 0, 80);
+        ucHeron uc = Hojo.Keisan<ucHeron>(f, 9);
+        for (int i = 0; i < 3; i++) Hojo.DoubleClick(f, i);
+        Assert.True(f.KeisanShimashitaka());
+        DataGridView g = Hojo.Get<DataGridView>(uc, "dGridView");
+        // 向かいの辺：a = BC = √(60²+80²) = 100、b = CA = 80、c = AB = 60、A の内角 90°
+        Assert.Equal("100.000", g["L", 0].Value);
+        Assert.Equal("80.000", g["L", 1].Value);
+        Assert.Equal("60.000", g["L", 2].Value);
+        Assert.Equal("90-00-00", g["K", 0].Value);
+        // 周長 240、s = 120、√(120·20·40·60) = √5,760,000 = 2400
+        Assert.Equal("240.000", g["L", 3].Value);
+        Assert.Equal("2,400.000 ㎡", g["K", 3].Value);
+
+        // SFC の面積の行：文字の位置は X の最小 0-6-5-3 = -14、Y の最小 0+3-5 = -2
+        XmlNodeList rows = ((XmlDocument)Hojo.Yobu(f, "KekkaXmlGet", true)).SelectNodes("/sfcuse/row");
+        Assert.Equal("LI,面積:2400.000,-14,-2", rows[rows.Count - 1].InnerText);
+        f.Close();
+    }
+
+    [Fact]
+    public void HeronTypedLengthsThreeFourFiveGiveAreaSix()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        ucHeron uc = Hojo.Keisan<ucHeron>(f, 9);
+        Oshite(uc, "rdoLength");
+        DataGridView g = Hojo.Get<DataGridView>(uc, "dGridView");
+        g["L", 0].Value = "3";                      // 打ち込んだ辺長は 0.000 に整う（Mono で回り続けないこと）
+        g["L", 1].Value = "4";
+        g["L", 2].Value = "5m";
+        Assert.Equal("3.000", g["L", 0].Value);
+        Assert.Equal("5.000", g["L", 2].Value);
+        Hojo.Click(uc, "btnCalc");
+        Assert.True(f.KeisanShimashitaka());
+        // 周長 12、s = 6、√(6·3·2·1) = 6、5 の対頂角は 3²+4² = 5² で 90°
+        Assert.Equal("12.000", g["L", 3].Value);
+        Assert.Equal("6.000 ㎡", g["K", 3].Value);
+        Assert.Equal("90-00-00", g["K", 2].Value);
+        f.Close();
+    }
+
+    [Fact]
+    public void QZakeiShowsOriginOfTheSystemAndNinGivesMeanLatLon()
+    {
+        // frmCalcData.KmlFileYomi と同じ順：系を入れてから範囲 {南, 北, 西, 東}
+        frmQZakei q = new frmQZakei();
+        q.Show();
+        q.Zahyokei = 9;
+        q.ArgIdoKed = new double[] { 35.0, 35.5, 139.0, 139.6 };
+        Assert.Equal(36.0, q.KmResultIdo, 9);                  // IX 系の原点 36°N
+        Assert.Equal(139.0 + 50.0 / 60.0, q.KmResultKed, 9);   // 139°50′E
+
+        Oshite(q, "rdoNin");
+        Assert.Equal(0, q.Zahyokei);
+        Assert.Equal(35.25, q.KmResultIdo, 9);                 // (35.0+35.5)/2
+        Assert.Equal(139.3, q.KmResultKed, 9);                 // (139.0+139.6)/2
+        q.Close();
+    }
+}
