@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using BriteLin;
+using Xunit;
+
+// ツール → 結果出力（CSV／SFC／KML）、プリビュー、オプション
+public class KekkaTests
+{
+    static string TmpFile(string sName)
+    {
+        return Path.Combine(Path.GetTempPath(), "britelin_kekka_" + sName);
+    }
+
+    static frmCalcData Shikaku()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "B", 10, 0);
+        Hojo.Uchikomi(f, "C", 10, 10);
+        Hojo.Uchikomi(f, "D", 0, 10);
+        Hojo.Keisan<ucZamen>(f, 10);
+        for (int i = 0; i < 4; i++) Hojo.DoubleClick(f, i);
+        return f;
+    }
+
+    [Fact]
+    public void ResultCsvHasTheCalculationRows()
+    {
+        frmCalcData f = Shikaku();
+        string sFile = TmpFile("zamen.csv");
+        Assert.True(f.CsvFileSave(sFile));
+        string[] sGyo = File.ReadAllLines(sFile, Encoding.Default);
+        Assert.Equal(8, sGyo.Length);                       // 見出し、4点、周長、倍面積、面積
+        Assert.StartsWith("点名,", sGyo[0]);
+        Assert.StartsWith("C,10.000,10.000,", sGyo[3]);
+        Assert.EndsWith("面積合計,,100.0000000", sGyo[7]);
+        Assert.False(f.CsvFileSave(Path.Combine(sFile, "nai", "x.csv")));
+        f.Close();
+    }
+
+    [Fact]
+    public void ResultSfcOpensAgainWithNamedPointsLinesAndCircles()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "B", 10, 5);
+        Hojo.Uchikomi(f, "C", 0, 10);
+        Hojo.Uchikomi(f, "D", 10, 0);
+        Hojo.Keisan<ucChoko>(f, 3);
+        for (int i = 0; i < 4; i++) Hojo.DoubleClick(f, i);
+        string sFile = TmpFile("choko.sfc");
+        Assert.True(f.SfcFileSave(sFile));
+        string sSfc = File.ReadAllText(sFile, Encoding.Default);
+        // 交点 (6.667,3.333) から B (10,5) への線：図面の x=Y、y=X
+        Assert.Contains("line_feature('1','2','1','1','3.333','6.667','5.000','10.000')", sSfc);
+        f.Close();
+
+        frmCalcData g = Hojo.DataWindow();
+        g.DataFileOpen(sFile);
+        Assert.Equal(5, g.ZahyoDataNum);
+        Assert.Equal("A", Hojo.Cell(g, "Tenmei", 0));
+        Assert.Equal("B", Hojo.Cell(g, "Tenmei", 1));
+        Assert.Equal(10, Convert.ToDouble(Hojo.Cell(g, "X", 1)), 3);
+        Assert.Equal(5, Convert.ToDouble(Hojo.Cell(g, "Y", 1)), 3);
+        Assert.Equal(6.667, Convert.ToDouble(Hojo.Cell(g, "X", 4)), 3);   // 交点
+        g.Close();
+
+        // 円：円と円の交点の二つの円
+        frmCalcData h = Hojo.DataWindow();
+        Hojo.Uchikomi(h, "A", 0, 0);
+        Hojo.Uchikomi(h, "C", 6, 8);
+        ucEnEnKoten uc = Hojo.Keisan<ucEnEnKoten>(h, 8);
+        DataGridView dg = Hojo.Get<DataGridView>(uc, "dGridView1");
+        Hojo.Get<RadioButton>(uc, "rdoPR1").PerformClick();
+        Hojo.DoubleClick(h, 0);
+        dg["X1", 2].Value = "4";
+        Hojo.Get<RadioButton>(uc, "rdoCL2").PerformClick();
+        Hojo.Get<RadioButton>(uc, "rdoPR2").PerformClick();
+        Hojo.DoubleClick(h, 1);
+        dg["X2", 2].Value = "6";
+        Hojo.Click(uc, "btnCalc");
+        Assert.True(h.SfcFileSave(sFile));
+        sSfc = File.ReadAllText(sFile, Encoding.Default);
+        Assert.Contains("circle_feature('1','4','1','1','8.000','6.000','6.000')", sSfc);
+        h.Close();
+    }
+
+    [Fact]
+    public void ResultKmlPlacemarksLieAtTheLatitudesOfThePoints()
+    {
+        frmCalcData f = Shikaku();
+        string sFile = TmpFile("zamen.kml");
+        Assert.True(f.KmlFileSave(sFile));
+        XmlDocument xKml = new XmlDocument();
+        xKml.Load(sFile);
+        XmlNamespaceManager ns = new XmlNamespaceManager(xKml.NameTable);
+        ns.AddNamespace("k", "http://www.opengis.net/kml/2.2");
+        XmlNodeList xPnt = xKml.SelectNodes("//k:Placemark[k:Point]", ns);
+        Assert.Equal(4, xPnt.Count);
+        Assert.Equal("C", xPnt[2].SelectSingleNode("k:name", ns).InnerText);
+        string[] sZahyo = xPnt[2].SelectSingleNode("k:Point/k:coordinates", ns).InnerText.Split(',');
+        Assert.Equal(Convert.ToDouble(Hojo.Cell(f, "Ked", 2)), Convert.ToDouble(sZahyo[0]), 7);
+        Assert.Equal(Convert.ToDouble(Hojo.Cell(f, "Ido", 2)), Convert.ToDouble(sZahyo[1]), 7);
+        string[] sMen = xKml.SelectSingleNode("//k:Placemark/k:Polygon//k:coordinates", ns).InnerText.Split(' ');
+        Assert.Equal(5, sMen.Length);                       // 閉じた四角形
+        Assert.Equal(sMen[0], sMen[4]);
+        f.Close();
+    }
+
+    [Fact]
+    public void PreviewShowsEveryPageOfTheReport()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        for (int i = 0; i < 60; i++) Hojo.Uchikomi(f, "P" + i, 100 * Math.Cos(i * Math.PI / 30), 100 * Math.Sin(i * Math.PI / 30));
+        Hojo.Keisan<ucZamen>(f, 10);
+        for (int i = 0; i < 60; i++) Hojo.DoubleClick(f, i);
+        Assert.True(f.InsatsuKanouka);
+
+        // frmMochiMDI.MenuPreviewOnClick と同じ手順（ShowDialog の代わりに Show）
+        frmPreview pv = new frmPreview();
+        f.KekkaPDocMake();
+        pv.PrevDocumet = f.ReturnPrintDocument;
+        pv.PrevDocSet();
+        pv.InsatsuXDocument = f.InsatsuXDocument;
+        pv.InsatsuName = f.InsatsuDocumentName;
+        pv.Show();
+        for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+        Assert.Contains(f.InsatsuDocumentName, pv.Text);
+        Assert.True(Hojo.Get<NumericUpDown>(pv, "numUDPage").Maximum > 1);
+        Assert.Equal(f.InsatsuXDocument.SelectNodes("/chohyo/newpage").Count + 1, Hojo.Get<NumericUpDown>(pv, "numUDPage").Maximum);
+        pv.Close();
+        f.Close();
+    }
+
+    [Fact]
+    public void OptionsOkWritesChoicesAndCancelLeavesThem()
+    {
+        string sSettei = "<mochiset><startup><startmenu>True</startmenu></startup><kankyoset><calcmess>True,True</calcmess>"
+            + "<chodatetime>True,True,True</chodatetime><graphview>True</graphview><defaultkei>9</defaultkei>"
+            + "<zahyoji>True,True,True,True,False,False,False</zahyoji></kankyoset></mochiset>";
+        bool[] bHyoji = { true, true, true, true, false, false, false };
+        foreach (string sButton in new string[] { "btnCancel", "btnOK" })
+        {
+            XmlDocument xDoc = new XmlDocument();
+            xDoc.LoadXml(sSettei);
+            frmKanSet fk = new frmKanSet();
+            fk.KankyoSetXML = xDoc;
+            fk.LocalGridHyoji = bHyoji;
+            fk.Show();
+            Hojo.Get<CheckBox>(fk, "chkStartMenu").Checked = false;
+            Hojo.Get<CheckBox>(fk, "chkJikoku").Checked = false;
+            Hojo.Get<NumericUpDown>(fk, "numUDZahyokei").Value = 12;
+            Hojo.Get<CheckedListBox>(fk, "clbZahyoji").SetItemChecked(5, true);
+            Hojo.Get<CheckedListBox>(fk, "clbLocal").SetItemChecked(6, true);
+            Hojo.Click(fk, sButton);
+            if (sButton == "btnCancel")
+            {
+                Assert.Equal(DialogResult.Cancel, fk.DialogResult);
+                Assert.Equal(sSettei, fk.KankyoSetXML.OuterXml);
+                Assert.Equal(bHyoji, fk.LocalGridHyoji);
+            }
+            else
+            {
+                Assert.Equal(DialogResult.OK, fk.DialogResult);
+                Assert.Equal("False", xDoc.SelectSingleNode("/mochiset/startup/startmenu").InnerText);
+                Assert.Equal("True,True,False", xDoc.SelectSingleNode("/mochiset/kankyoset/chodatetime").InnerText);
+                Assert.Equal("12", xDoc.SelectSingleNode("/mochiset/kankyoset/defaultkei").InnerText);
+                Assert.Equal("True,True,True,True,False,True,False", xDoc.SelectSingleNode("/mochiset/kankyoset/zahyoji").InnerText);
+                Assert.Equal(new bool[] { true, true, true, true, false, false, true }, fk.LocalGridHyoji);
+            }
+            fk.Close();
+        }
+    }
+}
