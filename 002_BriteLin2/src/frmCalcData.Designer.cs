@@ -85,7 +85,7 @@ namespace BriteLin
             this.splitZahyo.Panel1.Controls.Add(this.dGridZahyo);
             this.splitZahyo.Panel2.Controls.Add(this.uccPanel);
             this.splitZahyo.Size = new System.Drawing.Size(380, 600);
-            this.splitZahyo.SplitterDistance = 340;
+            this.splitZahyo.SplitterDistance = 220;
             this.splitZahyo.TabIndex = 0;
             // 
             // dGridZahyo
@@ -102,7 +102,7 @@ namespace BriteLin
             this.dGridZahyo.Location = new System.Drawing.Point(0, 0);
             this.dGridZahyo.Name = "dGridZahyo";
             this.dGridZahyo.RowTemplate.Height = 21;
-            this.dGridZahyo.Size = new System.Drawing.Size(380, 340);
+            this.dGridZahyo.Size = new System.Drawing.Size(380, 220);
             this.dGridZahyo.TabIndex = 0;
             // 
             // colBango
@@ -149,8 +149,10 @@ namespace BriteLin
             this.uccPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uccPanel.Location = new System.Drawing.Point(0, 0);
             this.uccPanel.Name = "uccPanel";
-            this.uccPanel.Size = new System.Drawing.Size(380, 256);
+            this.uccPanel.PnlBackColor = System.Drawing.Color.SlateBlue;
+            this.uccPanel.Size = new System.Drawing.Size(380, 376);
             this.uccPanel.TabIndex = 0;
+            this.uccPanel.UcBackColor = System.Drawing.Color.SandyBrown;
             // 
             // tabKeisan
             // 

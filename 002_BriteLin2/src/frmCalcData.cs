@@ -235,7 +235,8 @@ namespace BriteLin
             if (bSetChu || ea.RowIndex < 0) return;
             string sCol = dGridZahyo.Columns[ea.ColumnIndex].Name;
             if (sCol == "X" || sCol == "Y") IdoKeidoSet(ea.RowIndex);
-            if (sCol != "Bango" && sCol != "Ido" && sCol != "Ked") ZahyoPanelSet();
+            BangoSet();
+            ZahyoPanelSet();
         }
 
         private void GridRowsOnAdded(object obj, DataGridViewRowsAddedEventArgs ea)
