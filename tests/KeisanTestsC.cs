@@ -68,6 +68,11 @@ public class KeisanTestsC
         Assert.Equal("2.400", g["X1", 6].Value);
         Assert.Equal("3.200", g["Y1", 6].Value);
 
+        // 結果SFC：円２は中心 (6,8) 半径 6、図面の x=Y、y=X
+        string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "britelin_enen.sfc");
+        Assert.True(f.SfcFileSave(sFile));
+        Assert.Contains("circle_feature('1','4','1','1','8.000','6.000','6.000')", System.IO.File.ReadAllText(sFile, System.Text.Encoding.Default));
+
         Hojo.Click(uc, "btnClear");
         Assert.False(f.KeisanShimashitaka());
         f.KekkaPDocMake();                          // 空のグリッドから帳票を作ろうとして FormatException にならない

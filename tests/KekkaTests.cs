@@ -42,7 +42,7 @@ public class KekkaTests
     }
 
     [Fact]
-    public void ResultSfcOpensAgainWithNamedPointsLinesAndCircles()
+    public void ResultSfcOpensAgainWithNamedPointsAndLines()
     {
         frmCalcData f = Hojo.DataWindow();
         Hojo.Uchikomi(f, "A", 0, 0);
@@ -67,25 +67,6 @@ public class KekkaTests
         Assert.Equal(5, Convert.ToDouble(Hojo.Cell(g, "Y", 1)), 3);
         Assert.Equal(6.667, Convert.ToDouble(Hojo.Cell(g, "X", 4)), 3);   // 交点
         g.Close();
-
-        // 円：円と円の交点の二つの円
-        frmCalcData h = Hojo.DataWindow();
-        Hojo.Uchikomi(h, "A", 0, 0);
-        Hojo.Uchikomi(h, "C", 6, 8);
-        ucEnEnKoten uc = Hojo.Keisan<ucEnEnKoten>(h, 8);
-        DataGridView dg = Hojo.Get<DataGridView>(uc, "dGridView1");
-        Hojo.Get<RadioButton>(uc, "rdoPR1").PerformClick();
-        Hojo.DoubleClick(h, 0);
-        dg["X1", 2].Value = "4";
-        Hojo.Get<RadioButton>(uc, "rdoCL2").PerformClick();
-        Hojo.Get<RadioButton>(uc, "rdoPR2").PerformClick();
-        Hojo.DoubleClick(h, 1);
-        dg["X2", 2].Value = "6";
-        Hojo.Click(uc, "btnCalc");
-        Assert.True(h.SfcFileSave(sFile));
-        sSfc = File.ReadAllText(sFile, Encoding.Default);
-        Assert.Contains("circle_feature('1','4','1','1','8.000','6.000','6.000')", sSfc);
-        h.Close();
     }
 
     [Fact]
