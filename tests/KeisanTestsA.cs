@@ -78,6 +78,40 @@ public class KeisanTestsA
     }
 
     [Fact]
+    public void TrabReportWithoutGroupingKeepsThePageEndingOnANewBacksight()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        f.KankyoSentai(new bool[] { false, false, true, true, true, false });   // 器械点で区切らない帳票
+        Hojo.Uchikomi(f, "A", 100, 100);
+        Hojo.Uchikomi(f, "B", 100, 200);
+        Hojo.Uchikomi(f, "C", 200, 100);
+        ucTrab uc = Hojo.Keisan<ucTrab>(f, 0);
+        Hojo.DoubleClick(f, 0);
+        Oshi(uc, "rdoBack");
+        Hojo.DoubleClick(f, 1);
+        Oshi(uc, "rdoInput");
+        for (int i = 0; i < 26; i++)
+        {
+            if (i == 25)                        // 26 行目で後視点が替わり、その見出しが 27 行目に入る
+            {
+                Oshi(uc, "rdoBack");
+                Hojo.DoubleClick(f, 2);
+                Oshi(uc, "rdoInput");
+            }
+            Utsu(uc, "uccFKZahyo", "45");
+            Utsu(uc, "uccLLZahyo", "10");
+            Hojo.Click(uc, "btnCalc");
+        }
+        Assert.Equal(26, Hojo.Get<DataGridView>(uc, "dGView").Rows.Count);
+
+        f.KekkaPDocMake();
+        XmlNodeList xPage = f.InsatsuXDocument.SelectNodes("/chohyo/pageitems");
+        Assert.Equal(2, xPage.Count);
+        Assert.Contains("New-1", xPage[0].InnerText);
+        f.Close();
+    }
+
+    [Fact]
     public void Trab3DHeightsAndTypedNameRegistered()
     {
         frmCalcData f = Hojo.DataWindow();

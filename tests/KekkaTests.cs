@@ -6,7 +6,7 @@ using System.Xml;
 using BriteLin;
 using Xunit;
 
-// ツール → 結果出力（CSV／SFC／KML）、プリビュー、オプション
+// 起動時の設定ファイル、ツール → 結果出力（CSV／SFC／KML）、プリビュー、オプション
 public class KekkaTests
 {
     static string TmpFile(string sName)
@@ -24,6 +24,39 @@ public class KekkaTests
         Hojo.Keisan<ucZamen>(f, 10);
         for (int i = 0; i < 4; i++) Hojo.DoubleClick(f, i);
         return f;
+    }
+
+    [Fact]
+    public void StartWritesMissingSettingsBesideTheProgramReadsThemAndSavesOnExit()
+    {
+        string sSettei = Path.Combine(Application.StartupPath, "BriteLinSet21.xml");
+        File.Delete(sSettei);
+        Timer t = new Timer();                  // 読めないときの「設定ファイルエラー」を閉じる
+        t.Tick += delegate
+        {
+            foreach (Form frm in Application.OpenForms)
+                if (frm.Text == "設定ファイルエラー") { frm.Close(); return; }
+        };
+        t.Start();
+        frmMochiMDI m = new frmMochiMDI();
+        Assert.True(File.Exists(sSettei));      // 既定の内容で作られる
+        m.Close();
+
+        XmlDocument xDoc = new XmlDocument();
+        xDoc.Load(sSettei);
+        xDoc.SelectSingleNode("/mochiset/startup/position").InnerText = "40,30";
+        xDoc.SelectSingleNode("/mochiset/startup/startmenu").InnerText = "False";   // 開くダイアログを出さない
+        xDoc.SelectSingleNode("/mochiset/kankyoset/defaultkei").InnerText = "12";
+        xDoc.Save(sSettei);
+        m = new frmMochiMDI();
+        t.Stop();
+        Assert.Equal(40, m.Left);
+        Assert.Equal(12, ((frmCalcData)m.MdiChildren[0]).DefaultZahyokei);
+        m.Left = 60;
+        m.Close();
+        xDoc.Load(sSettei);
+        Assert.Equal("60,30", xDoc.SelectSingleNode("/mochiset/startup/position").InnerText);
+        File.Delete(sSettei);
     }
 
     [Fact]
