@@ -13,7 +13,7 @@ public class FileTests
     }
 
     // KML を開くと座標系を尋ねるダイアログが出るので、出たらそのまま閉じる（自動で選ばれた系）
-    static void KeiDialogTojiru()
+    internal static void KeiDialogTojiru()
     {
         Timer t = new Timer();
         t.Interval = 200;

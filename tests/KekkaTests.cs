@@ -6,7 +6,7 @@ using System.Xml;
 using BriteLin;
 using Xunit;
 
-// 起動時の設定ファイル、ツール → 結果出力（CSV／SFC／KML）、プリビュー、オプション
+// 起動時の設定ファイルとドロップしたファイルの座標系、ツール → 結果出力（CSV／SFC／KML）、プリビュー、オプション
 public class KekkaTests
 {
     static string TmpFile(string sName)
@@ -26,10 +26,9 @@ public class KekkaTests
         return f;
     }
 
-    [Fact]
-    public void StartWritesMissingSettingsBesideTheProgramReadsThemAndSavesOnExit()
+    // 設定ファイルを消して起動し（既定の内容で作られる）、位置・開くダイアログなし・座標系を書き換えてもう一度起動する
+    static frmMochiMDI SetteiKidou(string sSettei, string sKei)
     {
-        string sSettei = Path.Combine(Application.StartupPath, "BriteLinSet21.xml");
         File.Delete(sSettei);
         Timer t = new Timer();                  // 読めないときの「設定ファイルエラー」を閉じる
         t.Tick += delegate
@@ -39,23 +38,55 @@ public class KekkaTests
         };
         t.Start();
         frmMochiMDI m = new frmMochiMDI();
-        Assert.True(File.Exists(sSettei));      // 既定の内容で作られる
+        Assert.True(File.Exists(sSettei));
         m.Close();
 
         XmlDocument xDoc = new XmlDocument();
         xDoc.Load(sSettei);
         xDoc.SelectSingleNode("/mochiset/startup/position").InnerText = "40,30";
         xDoc.SelectSingleNode("/mochiset/startup/startmenu").InnerText = "False";   // 開くダイアログを出さない
-        xDoc.SelectSingleNode("/mochiset/kankyoset/defaultkei").InnerText = "12";
+        xDoc.SelectSingleNode("/mochiset/kankyoset/defaultkei").InnerText = sKei;
         xDoc.Save(sSettei);
         m = new frmMochiMDI();
         t.Stop();
+        return m;
+    }
+
+    [Fact]
+    public void StartWritesMissingSettingsBesideTheProgramReadsThemAndSavesOnExit()
+    {
+        string sSettei = Path.Combine(Application.StartupPath, "BriteLinSet21.xml");
+        frmMochiMDI m = SetteiKidou(sSettei, "12");
         Assert.Equal(40, m.Left);
         Assert.Equal(12, ((frmCalcData)m.MdiChildren[0]).DefaultZahyokei);
         m.Left = 60;
         m.Close();
+        XmlDocument xDoc = new XmlDocument();
         xDoc.Load(sSettei);
         Assert.Equal("60,30", xDoc.SelectSingleNode("/mochiset/startup/position").InnerText);
+        File.Delete(sSettei);
+    }
+
+    [Fact]
+    public void DroppedFilesStartInTheSettingsSystemAndAKmlKeepsTheChosenOne()
+    {
+        string sSettei = Path.Combine(Application.StartupPath, "BriteLinSet21.xml");
+        frmMochiMDI m = SetteiKidou(sSettei, "6");
+        string sKml = TmpFile("kyoto.kml"), sCsv = TmpFile("genten.csv");
+        File.WriteAllText(sKml, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document>"
+            + "<Placemark><name>K1</name><Point><coordinates>135.7681,35.0116,0</coordinates></Point></Placemark>"
+            + "</Document></kml>");
+        File.WriteAllText(sCsv, "G,0,0,0");
+        FileTests.KeiDialogTojiru();             // 京都は VII 系が選ばれる
+        Hojo.Yobu(m, "ContDragDrop", m, new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { sKml, sCsv }),
+            0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+        frmCalcData fKml = (frmCalcData)m.MdiChildren[1], fCsv = (frmCalcData)m.MdiChildren[2];
+        Assert.Equal(7, fKml.DefaultZahyokei);
+        Assert.Equal("135.76810000", Hojo.Cell(fKml, "Ked", 0));
+        Assert.Equal(6, fCsv.DefaultZahyokei);
+        Assert.Equal("36.00000000", Hojo.Cell(fCsv, "Ido", 0));   // VI 系の原点
+        Assert.Equal("136.00000000", Hojo.Cell(fCsv, "Ked", 0));
+        m.Close();
         File.Delete(sSettei);
     }
 

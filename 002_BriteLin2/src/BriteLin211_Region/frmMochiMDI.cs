@@ -44,6 +44,7 @@ namespace BriteLin
                     frmCalcData NewCalcData = new frmCalcData();
                     NewCalcData.MdiParent = this;
                     NewCalcData.WindowState = FormWindowState.Normal;
+                    NewCalcData.DefaultZahyokei = iDefZakei;
                     NewCalcData.DataFileOpen(s);
                     NewCalcData.MochiFileName = s;
                     sKakuchoshiType = s.Substring(s.Length - 3, 3).ToLower();
@@ -98,6 +99,7 @@ namespace BriteLin
             frmCalcData NewCalcData = new frmCalcData();
             NewCalcData.MdiParent = this;
             NewCalcData.WindowState = FormWindowState.Normal;
+            NewCalcData.DefaultZahyokei = iDefZakei;
             if (sFile == "")
             {
                 NewCalcData.NewFileMake();
@@ -109,7 +111,6 @@ namespace BriteLin
                 NewCalcData.MochiFileName = sFile;
                 sKakuchoshiType = sFile.Substring(sFile.Length - 3, 3).ToLower();
             }
-            NewCalcData.DefaultZahyokei = iDefZakei;
             NewCalcData.Show();
             NewCalcData.KankyoSentai(bSetKan);
             NewCalcData.KankyoSentaiGrid(bSetHyo);
