@@ -15,12 +15,18 @@ public class FileTests
     // KML を開くと座標系を尋ねるダイアログが出るので、出たらそのまま閉じる（自動で選ばれた系）
     internal static void KeiDialogTojiru()
     {
+        Tojiru("frmQZakei");
+    }
+
+    // 表題 sText のウィンドウ（ダイアログ、メッセージ）が出たら閉じる
+    static void Tojiru(string sText)
+    {
         Timer t = new Timer();
         t.Interval = 200;
         t.Tick += delegate
         {
             foreach (Form frm in Application.OpenForms)
-                if (frm is frmQZakei) { frm.Close(); t.Stop(); return; }
+                if (frm.Text == sText) { frm.Close(); t.Stop(); return; }
         };
         t.Start();
     }
@@ -93,6 +99,28 @@ public class FileTests
         Assert.Equal(-35363.238, Convert.ToDouble(Hojo.Cell(f, "X", 0)), 3);
         Assert.Equal(-5992.920, Convert.ToDouble(Hojo.Cell(f, "Y", 0)), 3);
         Assert.Equal(35.681236, Convert.ToDouble(Hojo.Cell(f, "Ido", 0)), 6);
+        f.Close();
+
+        // 原点は度分秒の形式によらない：既定の形式（度分秒を並べた数）でも IX 系の原点 36°00′00″、139°50′00″ は 0,0
+        object cConv = Activator.CreateInstance(typeof(frmCalcData).Assembly.GetType("BriteLin.clsConvBLXY"));
+        Hojo.Yobu(cConv, "GentenCalc", 9);
+        Hojo.Yobu(cConv, "Bl2Xy2000", 360000.0, 1395000.0, 9);
+        Assert.Equal(0, (double)cConv.GetType().GetProperty("ResultX").GetValue(cConv), 3);
+        Assert.Equal(0, (double)cConv.GetType().GetProperty("ResyltY").GetValue(cConv), 3);
+    }
+
+    [Fact]
+    public void FileThatFailsHalfwayIsNotKeptForOverwriting()
+    {
+        string sFile = TmpFile("kowareta.mxf");
+        File.WriteAllText(sFile, "<mochizahyo><point><name>A</name><x>1</x><y>2</y><z>0</z></point><point><name>B</name><x>3</x></point></mochizahyo>");
+        Tojiru("読込エラー");
+        frmCalcData f = new frmCalcData();              // frmMochiMDI.NewFileMake と同じ順
+        f.DataFileOpen(sFile);
+        f.MochiFileName = sFile;
+        f.Show();
+        Assert.StartsWith("新規データ", f.Text);       // 上書き保存は名前を尋ねる
+        Assert.Equal(0, f.ZahyoDataNum);
         f.Close();
     }
 }

@@ -24,6 +24,18 @@ public class KeisanTests
         Assert.Equal(4, g.Rows.Count);
         Assert.Equal("C", g["P", 2].Value);
         Assert.Equal("10.000", g["Y", 2].Value);
+
+        // 二点まで消すと面積・周長・点数の表示を消す
+        g.Rows.RemoveAt(3);
+        g.Rows.RemoveAt(2);
+        Assert.Equal("", Hojo.Get<Label>(uc, "lblArea").Text);
+        Assert.Equal("", Hojo.Get<Label>(uc, "lblPoints").Text);
+        // 名前のない点のあとにも点を足せる
+        Hojo.Uchikomi(f, "", 5, 5);
+        Hojo.DoubleClick(f, 4);
+        Hojo.DoubleClick(f, 0);
+        Assert.Equal(4, g.Rows.Count);
+        Assert.Equal("4 ", Hojo.Get<Label>(uc, "lblPoints").Text);
         f.Close();
     }
 }

@@ -50,6 +50,51 @@ public class KeisanTestsA
         Assert.Equal("New-1", Hojo.Cell(f, "Tenmei", 2));
         Assert.Equal("92.929", Hojo.Cell(f, "X", 2));
         Assert.Equal("107.071", Hojo.Cell(f, "Y", 2));
+
+        Hojo.Click(uc, "btnGCls");              // 結果の表を消したら、器械点でまとめる帳票は空の表から作らない
+        Assert.False(f.KeisanShimashitaka());
+        f.KekkaPDocMake();
+        f.Close();
+    }
+
+    [Fact]
+    public void TrabBacksightSecondsCarryLoneSignIsZeroAndDigitNameCountsOn()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "B", 8658.804, 5002.511);
+        ucTrab uc = Hojo.Keisan<ucTrab>(f, 0);
+        Hojo.DoubleClick(f, 0);
+        Oshi(uc, "rdoBack");
+        Hojo.DoubleClick(f, 1);                 // 方向角 30°00′59.81″ は 30°01′00″
+        Assert.Equal("30.0100", Moji(uc, "uccBKZahyo"));
+        Oshi(uc, "rdoInput");
+        Utsu(uc, "uccLLZahyo", "-");            // 符号だけなら 0
+        Assert.Equal("0.000", Moji(uc, "uccLLZahyo"));
+        Utsu(uc, "uccFKZahyo", "45");
+        Utsu(uc, "uccLLZahyo", "10");
+        Utsu(uc, "uccNNZahyo", "9");
+        Hojo.Click(uc, "btnCalc");
+        Assert.Equal("10", Moji(uc, "uccNNZahyo"));   // 9 の次は 10
+        f.Close();
+    }
+
+    [Fact]
+    public void TrabAzimuthWithoutBacksightPrintsAndExportsCsv()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        ucTrab uc = Hojo.Keisan<ucTrab>(f, 0);
+        Hojo.DoubleClick(f, 0);
+        Oshi(uc, "chkHoko");
+        Oshi(uc, "rdoInput");
+        Utsu(uc, "uccFKZahyo", "30");
+        Utsu(uc, "uccLLZahyo", "10");
+        Hojo.Click(uc, "btnCalc");
+        Assert.True(f.KeisanShimashitaka());
+        f.KekkaPDocMake();
+        XmlNodeList rows = ((XmlDocument)Hojo.Yobu(f, "KekkaXmlGet", false)).SelectNodes("/csvuse/row");
+        Assert.Equal("A,,,,,,,0.000,0.000,A", rows[1].InnerText);   // 後視点も後視の方向角もない
         f.Close();
     }
 
@@ -144,6 +189,12 @@ public class KeisanTestsA
         Assert.Equal("106.124", Hojo.Cell(f, "Y", 2));
         Assert.Equal("15.300", Hojo.Cell(f, "Z", 2));
         Assert.Equal("P6", Moji(uc, "uccNNZahyo"));
+
+        Utsu(uc, "uccNNZahyo", "99");           // 数字だけの名前の次は 100
+        Hojo.Click(uc, "btnCalc");
+        Hojo.Click(uc, "btnToro");
+        Assert.Equal("99", Hojo.Cell(f, "Tenmei", 3));
+        Assert.Equal("100", Moji(uc, "uccNNZahyo"));
         f.Close();
     }
 
@@ -178,6 +229,11 @@ public class KeisanTestsA
         Assert.Equal("LC,B,100.000,200.000", rows[1].InnerText);
         Assert.Equal("LD,A,100.000,100.000", rows[2].InnerText);
         Assert.Equal("LF,C,103.000,104.000", rows[3].InnerText);
+
+        Hojo.Uchikomi(f, "D", 8758.804, 5102.511);
+        Hojo.DoubleClick(f, 3);                 // A→D 30°00′59.81″：秒は分に繰り上がる
+        Assert.Equal("30-01-00", g["Hoko", 3].Value);
+        Assert.Equal("300-01-00", g["Kyok", 3].Value);
         f.Close();
     }
 

@@ -96,6 +96,23 @@ public class KeisanTestsB
     }
 
     [Fact]
+    public void SuiTaiFootBetweenThePointsDrawsOnlyThePerpendicularInSfc()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "B", 3.3, 0);
+        Hojo.Uchikomi(f, "C", 1.1, 5);
+        Hojo.Keisan<ucSuiTai>(f, 4);
+        for (int i = 0; i < 3; i++) Hojo.DoubleClick(f, i);
+        // 足 (1.1,0) は A と B の間（1.1+2.2=3.3）：足・対称点・指示点だけを結ぶ
+        XmlNodeList xSfc = Gyo(f, true);
+        Assert.Equal("LA,,1.100,0.000", xSfc[0].InnerText);
+        Assert.Equal("LG,,1.100,-5.000", xSfc[1].InnerText);
+        Assert.Equal("LG,,1.100,5.000", xSfc[2].InnerText);
+        f.Close();
+    }
+
+    [Fact]
     public void EnchokoCircleFromCenterAndRimPointCutsLineTwiceAndRegistersBoth()
     {
         frmCalcData f = Hojo.DataWindow();
@@ -147,6 +164,33 @@ public class KeisanTestsB
         Hojo.Click(uc, "btnToroku");
         Assert.Equal(6, f.ZahyoDataNum);
         Toroku(f, 5, "交点１", "0.000", "-10.000");
+        f.Close();
+    }
+
+    [Fact]
+    public void EnchokoSlopedTangentLineTouchesOnceAndNewCircleDropsTheResult()
+    {
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "O", 0, 0);
+        Hojo.Uchikomi(f, "R", 5, 5);
+        Hojo.Uchikomi(f, "L1", 10, 0);
+        Hojo.Uchikomi(f, "L2", 0, 10);
+        ucEnchoko uc = Hojo.Keisan<ucEnchoko>(f, 5);
+        Hojo.DoubleClick(f, 0);
+        Hojo.DoubleClick(f, 1);   // 半径 √50
+        Erabu(uc, "rdoCL2");
+        Hojo.DoubleClick(f, 2);
+        Hojo.DoubleClick(f, 3);
+        Hojo.Click(uc, "btnCalc");
+        // 直線 X+Y=10 は中心から √50：(5,5) で接する
+        Assert.Equal("5.000", Masu(uc, "dGridView1", "X2", 4));
+        Assert.Equal("5.000", Masu(uc, "dGridView1", "Y2", 4));
+        Assert.Equal("", Masu(uc, "dGridView1", "X2", 5));
+
+        Erabu(uc, "rdoCL1");      // 円を入れ直すと円の欄が消え、前の結果は帳票にも登録にも使わない
+        Assert.False(f.KeisanShimashitaka());
+        Assert.False(Hojo.Get<Button>(uc, "btnToroku").Enabled);
+        f.KekkaPDocMake();
         f.Close();
     }
 
@@ -246,6 +290,10 @@ public class KeisanTestsB
         Assert.Equal(5, f.ZahyoDataNum);
         Toroku(f, 3, "接点１", "1.800", "2.400");
         Toroku(f, 4, "接点２", "1.800", "-2.400");
+
+        Erabu(uc, "rdoCL1");      // 円を入れ直すと前の結果は帳票に使わない
+        Assert.False(f.KeisanShimashitaka());
+        f.KekkaPDocMake();
         f.Close();
     }
 

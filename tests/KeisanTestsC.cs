@@ -42,6 +42,11 @@ public class KeisanTestsC
         Assert.Equal("交点２", Hojo.Cell(f, "Tenmei", 6));
         Assert.Equal("14.000", Hojo.Cell(f, "X", 6));
         Assert.Equal("17.000", Hojo.Cell(f, "Y", 6));
+
+        Oshite(uc, "rdoCL1");                       // 円を入れ直すと円１の欄が消え、前の結果は帳票にも登録にも使わない
+        Assert.False(f.KeisanShimashitaka());
+        Assert.False(Hojo.Get<Button>(uc, "btnToroku").Enabled);
+        f.KekkaPDocMake();
         f.Close();
     }
 
@@ -123,6 +128,23 @@ public class KeisanTestsC
         Assert.Equal("12.000", g["L", 3].Value);
         Assert.Equal("6.000 ㎡", g["K", 3].Value);
         Assert.Equal("90-00-00", g["K", 2].Value);
+        f.Close();
+    }
+
+    [Fact]
+    public void DirectionSecondsThatRoundToAFullMinuteCarryInEveryCalculation()
+    {
+        // (0,0) から (8658.804, 5002.511) は 30°00′59.81″
+        foreach (Control uc in new Control[] { new ucZamen(), new ucHeron(), new ucSuiTai(), new ucEnchoko(), new ucEnBun(), new ucEnSessen(), new ucEnEnKoten() })
+            Assert.Equal("30-01-00", Hojo.Yobu(uc, "ChokusenHokokak", "0", "0", "8658.804", "5002.511"));
+
+        frmCalcData f = Hojo.DataWindow();
+        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "B", 8658.804, 5002.511);
+        ucChoko uChoko = Hojo.Keisan<ucChoko>(f, 3);
+        Hojo.DoubleClick(f, 0);
+        Hojo.DoubleClick(f, 1);
+        Assert.Equal("方向角： 30-01-00", Hojo.Get<Label>(uChoko, "lblLine1").Text);
         f.Close();
     }
 

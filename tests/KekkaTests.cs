@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -177,7 +179,41 @@ public class KekkaTests
         Assert.True(Hojo.Get<NumericUpDown>(pv, "numUDPage").Maximum > 1);
         Assert.Equal(f.InsatsuXDocument.SelectNodes("/chohyo/newpage").Count + 1, Hojo.Get<NumericUpDown>(pv, "numUDPage").Maximum);
         pv.Close();
+
+        // 帳票を渡して作った印刷ドキュメントは、二度目の印刷でも全ページを出す
+        PrintDocument pDoc = new PrinDocMake().ReturnPrintDocument(f.InsatsuXDocument);
+        for (int i = 0; i < 2; i++)
+        {
+            PreviewPrintController ppc = new PreviewPrintController();
+            pDoc.PrintController = ppc;
+            pDoc.Print();
+            Assert.Equal(f.InsatsuXDocument.SelectNodes("/chohyo/newpage").Count + 1, ppc.GetPreviewPageInfo().Length);
+        }
         f.Close();
+    }
+
+    [Fact]
+    public void RotatedTextTurnsNothingElseAndReportPolylineWidthIsConvertedOnce()
+    {
+        uccZahyoPanel pnl = new uccZahyoPanel();
+        XmlDocument xDoc = new XmlDocument();
+        xDoc.LoadXml("<msgazo><point color=\"Red\">0,0</point><point color=\"Red\">10,10</point></msgazo>");
+        pnl.GraphXml = xDoc;
+        using (Bitmap bmp = new Bitmap(200, 100))
+        using (Graphics g = Graphics.FromImage(bmp))
+        {
+            Hojo.Yobu(pnl, "PnDrawRateText", g, "5,5", "Black", "ＭＳ ゴシック", "8", "A", 90f);
+            Assert.True(g.Transform.IsIdentity);        // 後の要素は回さない
+
+            // 帳票の線幅 1mm は 3.9 ドット
+            PrinDocMake pMake = new PrinDocMake();
+            g.Clear(Color.White);
+            Hojo.Yobu(pMake, "pLineSet", "Black,,1");
+            Hojo.Yobu(pMake, "pDrawPoly2", g, "5,10,40,10", false, 1);
+            int iKuro = 0;
+            for (int y = 0; y < 100; y++) if (bmp.GetPixel(80, y).R < 128) iKuro++;
+            Assert.InRange(iKuro, 3, 5);
+        }
     }
 
     [Fact]

@@ -435,13 +435,14 @@ namespace BriteLin
                         TextFileYomi(sFile, sKaku);
                         break;
                 }
+                this.Text = sFile;
+                sMochiFile = sFile;
             }
             catch (Exception err)
             {
                 MessageBox.Show(err.Message + "\n" + sFile, "読込エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                NewFileMake();      // 読めなかったファイルを上書きしないよう、新規データにする
             }
-            this.Text = sFile;
-            sMochiFile = sFile;
             ZahyoPanelSet();
         }
 

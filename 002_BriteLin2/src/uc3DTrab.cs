@@ -580,7 +580,7 @@ namespace BriteLin
 						break;
 					}
 				}
-				j++;
+				if (bmoji) j++;		//数字以外で抜けた時だけ、その文字の次から
 				if (i == j) {
 					csbuf = uccNNZahyo.KakudoString + "1";
 				} else {

@@ -790,6 +790,8 @@ namespace BriteLin
 			dm -= Convert.ToDouble(u2);
 			dm *= 60;
 			u3 = Convert.ToInt32(dm);
+			if(u3 == 60) { u3 = 0; u2++; }
+			if(u2 == 60) { u2 = 0; u1++; }
 			return u1.ToString() + "-" + u2.ToString("00") + "-" + u3.ToString("00"); ;
 		}
 		#endregion
@@ -1172,6 +1174,8 @@ namespace BriteLin
 			}
 			if(iTp != 2) sRangLong = "";
 			iType = 0;
+			iResultType = 0;
+			btnToroku.Enabled = false;
 		}
 
 		private void RdoEnOnClicked(object obj,EventArgs ea)
@@ -1345,9 +1349,9 @@ namespace BriteLin
 						db = 1 + da * da;
 						ss = 2 * da * (dd - xc) - 2 * yc;
 						tt = yc * yc + (dd - xc) * (dd - xc) - dR1 * dR1;
-						py1 = (-ss + Math.Sqrt(ss * ss - 4 * db * tt)) / (2 * db);
+						py1 = (-ss + Math.Sqrt(Math.Max(0,ss * ss - 4 * db * tt))) / (2 * db);	// 接する時の丸め誤差で負にしない
 						px1 = da * py1 + dd;
-						py2 = (-ss - Math.Sqrt(ss * ss - 4 * db * tt)) / (2 * db);
+						py2 = (-ss - Math.Sqrt(Math.Max(0,ss * ss - 4 * db * tt))) / (2 * db);
 						px2 = da * py2 + dd;
 
 						dGridView1["N2",4].Value = "";

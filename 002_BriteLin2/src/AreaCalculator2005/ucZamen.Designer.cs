@@ -216,7 +216,7 @@ namespace BriteLin
 
 			dGridView.Rows.Add();						//行を追加
 			iRow = dGridView.Rows.Count - 1;
-			if(sName != "") dGridView["P",iRow].Value = sName;
+			dGridView["P",iRow].Value = sName;
 			dGridView["X",iRow].Value = dX.ToString("0.000");
 			dGridView["Y",iRow].Value = dY.ToString("0.000");
 			//面積と周長を計算
@@ -229,8 +229,16 @@ namespace BriteLin
 		{
 			bCalc = false;
 			int		iRows = dGridView.Rows.Count;
-			//二点以下は計算しない
-			if(!(iRows >2)) return;
+			//二点以下は計算しない（前の表示と図を消す）
+			if(!(iRows >2))
+			{
+				lblArea.Text = "";
+				lblLength.Text = "";
+				lblPoints.Text = "";
+				uccPanel.GraphXml = new XmlDocument();
+				uccPanel.Refresh();
+				return;
+			}
 
 			string[]	sPname = new string[iRows];
 			double[,]	daHos = new double[iRows,4];
@@ -706,6 +714,8 @@ namespace BriteLin
 			dblhokoSeisu = dblhokoSeisu*60;
 			//秒
 			iMaebyo = Convert.ToInt32(dblhokoSeisu);
+			if(iMaebyo == 60) { iMaebyo = 0; iMaefun++; }
+			if(iMaefun == 60) { iMaefun = 0; iMaeDo++; }
 			sRETURN = iMaeDo.ToString() + "-" + iMaefun.ToString("00") + "-" + iMaebyo.ToString("00");
 
 			return sRETURN;

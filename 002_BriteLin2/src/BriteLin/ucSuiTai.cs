@@ -1294,6 +1294,8 @@ namespace BriteLin
 			// 秒に換算
 			z = z * 60;
 			int iBpy = System.Convert.ToInt32(z);
+			if (iBpy == 60) { iBpy = 0; iHun++; }
+			if (iHun == 60) { iHun = 0; iDo++; }
 			return iDo + "-" + iHun.ToString("00") + "-" + iBpy.ToString("00");
 		}
 
@@ -1374,7 +1376,7 @@ namespace BriteLin
 				dt3ykyori = System.Convert.ToDouble(TenkaraKyori(sData[0], sData[1], sData[8], sData[9]));
 				dkykyori = dt1ykyori + dt2ykyori;
 				// 直線上になった場合は、LA――LG
-				if (dtenzure == dkykyori)
+				if (System.Math.Abs(dtenzure - dkykyori) < 0.0015)	// 0.001 単位に丸めた距離の和なので、丸めの差は同じとみなす
 				{
 					if (dt3ykyori > 0)
 					{

@@ -926,6 +926,8 @@ namespace BriteLin
 			dKY = dKY - Convert.ToDouble(iKY);
 			dKY = dKY * 60 ;
 			int    iBY = Convert.ToInt32(dKY);
+			if (iBY == 60) { iBY = 0 ; iKY++ ; }
+			if (iKY == 60) { iKY = 0 ; iCX++ ; }
 			sCX = iCX.ToString() + "-" + iKY.ToString("00") + "-" + iBY.ToString("00");
 			return sCX ;
 		}

@@ -65,7 +65,7 @@ namespace BriteLin
 		public PrintDocument ReturnPrintDocument(XmlDocument axDoc)
 		{
 			pDoc.PrintPage += new PrintPageEventHandler(this.OnDocXmlPrint2C);
-			XmlNodeList		oSetN	= pXmlDoc.SelectNodes("/chohyo/settings");
+			XmlNodeList		oSetN	= axDoc.SelectNodes("/chohyo/settings");
 			PrinterSettings	pPrSet	= pDoc.PrinterSettings;
 			string			sKey	= "";
 			string			sData	= "";
@@ -224,6 +224,7 @@ namespace BriteLin
 				iObjCount++;
 				if (ppea.HasMorePages) return;
 			}
+			iObjCount = 0;		// 最後のページまで印刷したら、次の印刷は最初から
 		}
 
 		// プリント・ページのプリンタ等の設定
@@ -520,7 +521,7 @@ namespace BriteLin
 				switch(iSolidMode)
 				{
 					case 1:
-						Pen	aPen	= new Pen(LineForeColor2, PenWidth2 * fMm);
+						Pen	aPen	= new Pen(LineForeColor2, PenWidth2);
 						if (bClose) grfx.DrawPolygon(aPen, pPont);
 						else		grfx.DrawLines(  aPen, pPont);
 						break;

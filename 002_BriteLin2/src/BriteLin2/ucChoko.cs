@@ -907,6 +907,8 @@ namespace BriteLin
 			ddd -= Convert.ToDouble(kakF);
 			ddd *= 60;
 			int kakB = Convert.ToInt32(ddd);
+			if(kakB == 60) { kakB = 0; kakF++; }
+			if(kakF == 60) { kakF = 0; kakD++; }
 			if(iInpType == 1)
 			{
 				lblLine1.Text = "方向角： " + kakD + "-" + kakF.ToString("00") + "-" + kakB.ToString("00");

@@ -957,6 +957,8 @@ namespace BriteLin
 			dFunAm = dFunAm - Convert.ToDouble(iFn);
 			dFunAm = dFunAm * 60.0;
 			int iBsc = Convert.ToInt32(dFunAm);
+			if (iBsc == 60) { iBsc = 0; iFn++; }
+			if (iFn == 60) { iFn = 0; iDo++; }
 
 			return iDo.ToString() + "-" + iFn.ToString("00") + "-" + iBsc.ToString("00");
 
@@ -1395,6 +1397,8 @@ namespace BriteLin
 			}
 			for (int j = 1; j < 7; j++) dGridView1[j, 6].Value = "";
 			iType = 0;
+			iResultType = 0;
+			btnToroku.Enabled = false;
 		}
 		/// <summary>
 		/// Readio chack box  event

@@ -234,8 +234,8 @@ namespace BriteLin
 			string str = dTmpK.ToString();
 			dTmpK = Convert.ToDouble(str.Substring(0,3)) + (Convert.ToDouble(str.Substring(3,2)) / 60.0);
 			
-			φ0 = DofunToRad(dTmpI / 10000.0);
-			λ0 = DofunToRad(dTmpK);
+			φ0 = Math.PI * (dTmpI / 10000.0) / 180.0;		//原点は度で持つので、度分秒の形式によらない
+			λ0 = Math.PI * dTmpK / 180.0;
 
 			dResIdo = RadToDofun(φ0);
 			dResKed = RadToDofun(λ0);

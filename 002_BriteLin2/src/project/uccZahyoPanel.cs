@@ -415,18 +415,15 @@ namespace BriteLin
             string[] sNums;
             PointF pntF;
             sNums = sValu.Split(',');
-            pntF = new PointF();
-            pntF.X = (float)Convert.ToDouble(sNums[0]);
-            pntF.Y = (float)Convert.ToDouble(sNums[1]);
+            pntF = pnPointF(sNums[0], sNums[1]);
             grfx.TranslateTransform(pntF.X, pntF.Y);
             grfx.RotateTransform(fRotate);
             //色
             Brush brs = new SolidBrush(PnColor(sCo));
             //フォント
             Font fon = new Font(sFo, (float)Convert.ToDouble(sSz));
-            PointF pntPos;
-            pntPos = pnPointF(sNums[0], sNums[1]);
-            grfx.DrawString(sTx, fon, brs, pntPos);
+            grfx.DrawString(sTx, fon, brs, 0, 0);
+            grfx.ResetTransform();
             brs = null;
         }
 

@@ -315,6 +315,7 @@ namespace BriteLin
 		private void BtnGClsOnClicked(object obj, EventArgs ea)
 		{
 			dGView.Rows.Clear();
+			bCalcO = false;
 		}
 		private void ChkHokoOnClicked(object obj, EventArgs ea)
 		{
@@ -652,7 +653,7 @@ namespace BriteLin
 					if(bNumber)
 						break;
 				}
-				i2L ++;
+				if(bNumber) i2L ++;
 				if(iLeng == i2L)
 				{
 					sStr = uccNNZahyo.KakudoString + "1";
@@ -1023,7 +1024,7 @@ namespace BriteLin
 			cXml.AddItems("text",sKikai, "247," + iTate.ToString() + ";36,7","");
 			cXml.AddItems("textformat","far,,");
 			sStr = dGView[3,i].Value.ToString();
-			sStr = sStr.Substring(0,sStr.Length-5) + "-" + sStr.Substring(sStr.Length-4,2)
+			if(sStr != "") sStr = sStr.Substring(0,sStr.Length-5) + "-" + sStr.Substring(sStr.Length-4,2)
 				+ "-" + sStr.Substring(sStr.Length-2,2);
 			cXml.AddItems("text",sStr, "97," + iTate.ToString() + ";24,7","");
 			sStr = dGView[8,i].Value.ToString();
@@ -1094,8 +1095,10 @@ namespace BriteLin
 			cXml.AddItems("font",", 10, 1,");
 			cXml.AddItems("textformat","near,,");
 			cXml.AddItems("lineset","blue,,0.1");
-			dX2 = Convert.ToDouble(dGView["BackX",iStart].Value);
-			dY2 = Convert.ToDouble(dGView["BackY",iStart].Value);
+			dX2 = Convert.ToDouble(dGView["ForeX",iStart].Value);		//後視点なし（方向角入力）は器械点に
+			dY2 = Convert.ToDouble(dGView["ForeY",iStart].Value);
+			if(dGView["BackX",iStart].Value.ToString() != "") dX2 = Convert.ToDouble(dGView["BackX",iStart].Value);
+			if(dGView["BackY",iStart].Value.ToString() != "") dY2 = Convert.ToDouble(dGView["BackY",iStart].Value);
 			dX2 = -(dX2 - dCentX) / dWari + dDefY;
 			dY2 = (dY2 - dCentY) / dWari + dDefX;
 			sRet = dY2 + "," + dX2;
@@ -1157,8 +1160,8 @@ namespace BriteLin
 				dMaxY = Math.Max(dMaxY,dY);
 				dMinX = Math.Min(dMinX,dX);
 				dMinY = Math.Min(dMinY,dY);
-				dX = Convert.ToDouble(dGView["BackX",i].Value);
-				dY = Convert.ToDouble(dGView["BackY",i].Value);
+				if(dGView["BackX",i].Value.ToString() != "") dX = Convert.ToDouble(dGView["BackX",i].Value);	//後視点なしは器械点のまま
+				if(dGView["BackY",i].Value.ToString() != "") dY = Convert.ToDouble(dGView["BackY",i].Value);
 				dMaxX = Math.Max(dMaxX,dX);
 				dMaxY = Math.Max(dMaxY,dY);
 				dMinX = Math.Min(dMinX,dX);
@@ -1200,9 +1203,10 @@ namespace BriteLin
 				{
 					sItem1 = strSok + "," + strSok2 + ",,";
 					sItem3 = dGView[3,i].Value.ToString();
-					sItem1 = sItem1 + sItem3.Substring(0,sItem3.Length-5) + "-"
+					if(sItem3 != "") sItem3 = sItem3.Substring(0,sItem3.Length-5) + "-"
 						+ sItem3.Substring(sItem3.Length-4,2) + "-"
-						+ sItem3.Substring(sItem3.Length-2,2) + ",,,,"
+						+ sItem3.Substring(sItem3.Length-2,2);
+					sItem1 = sItem1 + sItem3 + ",,,,"
 						+ dGView[8,i].Value.ToString() + "," 
 						+ dGView[9,i].Value.ToString() + "," + strSok;
 					cXml.AddItem1("row",sItem1);
@@ -1409,6 +1413,7 @@ namespace BriteLin
 				strS2 = dGView["ForeY",i].Value.ToString();
 				strS3 = dGView["BackX",i].Value.ToString();
 				strS4 = dGView["BackY",i].Value.ToString();
+				if(strS3 == "") { strS3 = strS1; strS4 = strS2; }		//後視点なし（方向角入力）は器械点に
 				sItems = strS1 + "," + strS2 + ";" + strS3 + "," + strS4;
 				cXml.MakeItems("line");
 				cXml.AddAttribute("color","Green");

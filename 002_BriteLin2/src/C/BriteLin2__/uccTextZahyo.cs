@@ -212,6 +212,8 @@ namespace BriteLin
 			dIchi-=Convert.ToDouble(nNi);
 			dIchi*=60.0;
 			int nSan=Convert.ToInt32(dIchi);
+			if(nSan==60){ nSan=0; nNi++; }
+			if(nNi==60){ nNi=0; nIchi++; }
 
 			if(bZero == true) return "0.0000";
 
@@ -293,7 +295,7 @@ namespace BriteLin
 					}// end of for(i=0
 					break;
 			} //end of switch(iType)
-			dData=Convert.ToDouble(sMoji);
+			double.TryParse(sMoji,out dData);	// 「-」や「.」だけなら０
 			s="0.";
 			for(i=0;i<iKetasu;i++) s+="0";
 			sMoji=dData.ToString(s);

@@ -561,6 +561,8 @@ namespace BriteLin {
 			int iFun	= Convert.ToInt32( sFun.Substring( 0 , 2 ) ) ;
 			double dByo	= ( dk - iDo - Convert.ToDouble( iFun ) / 60.0F ) * 3600.0F ;
 			int iByo	= Convert.ToInt32( dByo ) ;
+			if ( iByo == 60 ) { iByo = 0 ; iFun++ ; }
+			if ( iFun == 60 ) { iFun = 0 ; iDo++ ; }
 			sMojis		= string.Format( "{0}-{1:00}-{2:00}" , iDo , iFun , iByo ) ;
 			return sMojis ;
 		}

@@ -653,6 +653,8 @@ namespace BriteLin
             dH -= Convert.ToDouble(iF);
             dH *= 60;
             int iB = Convert.ToInt32(dH);
+            if (iB == 60) { iB = 0; iF++; }
+            if (iF == 60) { iF = 0; iD++; }
             return iD.ToString() + "-" + iF.ToString("00") + "-" + iB.ToString("00");
         }
         public XmlDocument CsvUseDocumentMake()
@@ -852,6 +854,8 @@ namespace BriteLin
             }
             if (iTp != 2) sRangLong = "";
             iType = 0;
+            iResultType = 0;
+            btnToroku.Enabled = false;
         }
         private void RdoEnOnClicked(System.Object obj, System.EventArgs ea)
         {

@@ -647,6 +647,8 @@ namespace BriteLin
       d1=d1-Convert.ToDouble(i2);
       d1=d1*60;
       int i3=Convert.ToInt32(d1);
+      if(i3==60) { i3=0; i2++; }
+      if(i2==60) { i2=0; i1++; }
       return i1.ToString()+"-"+i2.ToString("00")+"-"+i3.ToString("00");
     }
     public void KankyoSentai(bool[] bSet)
