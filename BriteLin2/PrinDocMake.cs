@@ -512,30 +512,30 @@ namespace BriteLin
 			try
 			{
 				string[]	dStr	= sDat.Split(cDel);
-				PointF[]	pPont	= new PointF[dStr.Length / 2];
-				for (int iChn = 0; iChn < pPont.Length; iChn++)
+				PointF[]	pPoint	= new PointF[dStr.Length / 2];
+				for (int iChn = 0; iChn < pPoint.Length; iChn++)
 				{
-					pPont[iChn].X = Convert.ToSingle(dStr[iChn * 2    ].Trim()) * fMm;
-					pPont[iChn].Y = Convert.ToSingle(dStr[iChn * 2 + 1].Trim()) * fMm;
+					pPoint[iChn].X = Convert.ToSingle(dStr[iChn * 2    ].Trim()) * fMm;
+					pPoint[iChn].Y = Convert.ToSingle(dStr[iChn * 2 + 1].Trim()) * fMm;
 				}
 				switch(iSolidMode)
 				{
 					case 1:
 						Pen	aPen	= new Pen(LineForeColor2, PenWidth2);
-						if (bClose) grfx.DrawPolygon(aPen, pPont);
-						else		grfx.DrawLines(  aPen, pPont);
+						if (bClose) grfx.DrawPolygon(aPen, pPoint);
+						else		grfx.DrawLines(  aPen, pPoint);
 						break;
 					case 2:
 						Brush	aBrush	= new SolidBrush(LineForeColor2);
-						grfx.FillPolygon(aBrush, pPont);
+						grfx.FillPolygon(aBrush, pPoint);
 						break;
 					case 3:
 						HatchBrush	hBrush	= new HatchBrush((System.Drawing.Drawing2D.HatchStyle)HatchNum2, LineForeColor2, LineBackColor2);
-						grfx.FillPolygon(hBrush, pPont);
+						grfx.FillPolygon(hBrush, pPoint);
 						break;
 					case 4:
 						LinearGradientBrush	lBrush	= new LinearGradientBrush(LinerZone, LineForeColor2, LineBackColor2, (System.Drawing.Drawing2D.LinearGradientMode)LinerNum2);
-						grfx.FillPolygon(lBrush, pPont);
+						grfx.FillPolygon(lBrush, pPoint);
 						break;
 				}
 			}

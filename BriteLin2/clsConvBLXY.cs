@@ -22,7 +22,7 @@ namespace BriteLin
 		public double ResultIdo  {get{return dResIdo;}}
 		public double ResultKeido  {get{return dResKed;}}
 		public double ResultX  {get{return dResXxx;}}
-		public double ResyltY  {get{return dResYyy;}}
+		public double ResultY  {get{return dResYyy;}}
 		public double SetHeight {set{dSetZzz = value;}}
 		public string ResultA01String {get{string str ="";str += dResXxx.ToString("0.000");str += ",";
 																	str += dResYyy.ToString("0.000");str += ",0.000,";return str;}}

@@ -143,7 +143,7 @@ namespace BriteLin
         /// <summary>
         /// 計算の登録ボタンから座標を受け取りリストに追加
         /// </summary>
-        public void RetZanyo(string name, double x, double y, double z)
+        public void RetZahyo(string name, double x, double y, double z)
         {
             GyoTsuika(name, x.ToString("0.000"), y.ToString("0.000"), z.ToString("0.000"));
             ZahyoPanelSet();
@@ -640,7 +640,7 @@ namespace BriteLin
             for (int i = 0; i < lIdoKed.Count; i++)
             {
                 cConv.Bl2Xy2000(lIdoKed[i][0], lIdoKed[i][1], iKei);
-                GyoTsuika(lName[i], cConv.ResultX.ToString("0.000"), cConv.ResyltY.ToString("0.000"), lIdoKed[i][2].ToString("0.000"));
+                GyoTsuika(lName[i], cConv.ResultX.ToString("0.000"), cConv.ResultY.ToString("0.000"), lIdoKed[i][2].ToString("0.000"));
             }
         }
 

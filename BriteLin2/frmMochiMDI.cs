@@ -202,7 +202,7 @@ namespace BriteLin
             {
                 frmPreview PrevForm = new frmPreview();
                 ChildForm.KekkaPDocMake();
-                PrevForm.PrevDocumet = ChildForm.ReturnPrintDocument;
+                PrevForm.PrevDocument = ChildForm.ReturnPrintDocument;
                 PrevForm.PrevDocSet();
                 PrevForm.WindowState = FormWindowState.Maximized;
                 PrevForm.InsatsuXDocument = ChildForm.InsatsuXDocument;

@@ -51,7 +51,7 @@ namespace BriteLin
 		/// <summary>
 		/// プリビューする印刷ドキュメント
 		/// </summary>
-		public PrintDocument PrevDocumet
+		public PrintDocument PrevDocument
 		{
 			set { pDoc = value; }
 		}

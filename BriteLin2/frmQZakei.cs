@@ -10,7 +10,7 @@ namespace BriteLin
 	public class frmQZakei : System.Windows.Forms.Form
 	{
 		private int[]	iZahyoKei = new int[5]; // 座標系のリスト。
-		private	double[]	dIdoKKed = new double[4]; // 座標系が任意の場合の緯度経度の値を格納。
+		private	double[]	dIdoKed = new double[4]; // 座標系が任意の場合の緯度経度の値を格納。
 		private	double	dResultIdo = 0.0; // 座標原点の任意値の場合の緯度の結果。
 		private	double	dResultKed = 0.0; // 座標原点の任意値の場合の経度の結果。
 		private	int		iZaKei = 0; // 座標系の番号。
@@ -68,26 +68,26 @@ namespace BriteLin
 		{
 			set
 			{
-				dIdoKKed = value;
-				if (dIdoKKed[0] >= 0)
-					lblIdo1.Text = "北緯: "	+ dIdoKKed[0].ToString("0.000000000000");
+				dIdoKed = value;
+				if (dIdoKed[0] >= 0)
+					lblIdo1.Text = "北緯: "	+ dIdoKed[0].ToString("0.000000000000");
 				else
-					lblIdo1.Text = "南緯: "	+ (-dIdoKKed[0]).ToString("0.000000000000");
+					lblIdo1.Text = "南緯: "	+ (-dIdoKed[0]).ToString("0.000000000000");
 
-				if (dIdoKKed[1] >= 0)
-					lblIdo2.Text = "北緯: "	+ dIdoKKed[1].ToString("0.000000000000");
+				if (dIdoKed[1] >= 0)
+					lblIdo2.Text = "北緯: "	+ dIdoKed[1].ToString("0.000000000000");
 				else
-					lblIdo2.Text = "南緯: "	+ ( -dIdoKKed[1]).ToString("0.000000000000");
+					lblIdo2.Text = "南緯: "	+ ( -dIdoKed[1]).ToString("0.000000000000");
 
-				if (dIdoKKed[2] >= 0)
-					lblKei1.Text = "東経: "	+ dIdoKKed[2].ToString("0.000000000000");
+				if (dIdoKed[2] >= 0)
+					lblKei1.Text = "東経: "	+ dIdoKed[2].ToString("0.000000000000");
 				else
-					lblKei1.Text = "西経: "	+ (-dIdoKKed[2]).ToString("0.000000000000");
+					lblKei1.Text = "西経: "	+ (-dIdoKed[2]).ToString("0.000000000000");
 
-				if (dIdoKKed[3] >= 0)
-					lblKei2.Text = "東経: "	+ dIdoKKed[3].ToString("0.000000000000");
+				if (dIdoKed[3] >= 0)
+					lblKei2.Text = "東経: "	+ dIdoKed[3].ToString("0.000000000000");
 				else
-					lblKei2.Text = "西経: "	+ (-dIdoKKed[3]).ToString("0.000000000000");
+					lblKei2.Text = "西経: "	+ (-dIdoKed[3]).ToString("0.000000000000");
 
 				if (iZaKei > 0)
 				{
@@ -97,8 +97,8 @@ namespace BriteLin
 				}
 				else
 				{
-					numUDSetIdo.Value = Convert.ToDecimal((Math.Floor((dIdoKKed[0] + dIdoKKed[1]) / 2)));
-					numUDSetKed.Value = Convert.ToDecimal((Math.Floor((dIdoKKed[2] + dIdoKKed[3]) / 2)));
+					numUDSetIdo.Value = Convert.ToDecimal((Math.Floor((dIdoKed[0] + dIdoKed[1]) / 2)));
+					numUDSetKed.Value = Convert.ToDecimal((Math.Floor((dIdoKed[2] + dIdoKed[3]) / 2)));
 					rdoNin.Checked = true;
 					numUDK.Enabled = false;
 				}
@@ -162,8 +162,8 @@ namespace BriteLin
 			{
 				case "rdoNin":
 					numUDK.Value = 0;
-					dResultIdo	= (dIdoKKed[0] + dIdoKKed[1])/2; // 両緯度の中間を自動でセットする。
-					dResultKed	= (dIdoKKed[2] + dIdoKKed[3])/2; // 両経度の中間を自動でセットする。
+					dResultIdo	= (dIdoKed[0] + dIdoKed[1])/2; // 両緯度の中間を自動でセットする。
+					dResultKed	= (dIdoKed[2] + dIdoKed[3])/2; // 両経度の中間を自動でセットする。
 					numUDSetIdo.Value = Convert.ToDecimal(dResultIdo);
 					numUDSetKed.Value = Convert.ToDecimal(dResultKed);
 					numUDK.Enabled = false;

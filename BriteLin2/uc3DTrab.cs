@@ -214,10 +214,10 @@ namespace BriteLin
 			double bh = uccBHZahyo.ZahyoValue;
 
 			double bk = uccBKZahyo.KakudoValue;
-			double dValb = uccBKZahyo.KakdoTextValue;
+			double dValb = uccBKZahyo.KakudoTextValue;
 			double fh = uccFHZahyo.ZahyoValue;
-			double dVal = uccFKZahyo.KakdoTextValue;
-			double fv = uccFVZahyo.KakdoTextValue;
+			double dVal = uccFKZahyo.KakudoTextValue;
+			double fv = uccFVZahyo.KakudoTextValue;
 			double ll = uccLLZahyo.ZahyoValue;
 
 			double dx = bx - kx;
@@ -335,7 +335,7 @@ namespace BriteLin
 			if (! bCalcO ) return;
 			frmCalcData  frm = new frmCalcData();
 			frm = ((frmCalcData)(this.ParentForm));
-			frm.RetZanyo(uccNNZahyo.KakudoString,
+			frm.RetZahyo(uccNNZahyo.KakudoString,
 						 uccNXZahyo.ZahyoValue, uccNYZahyo.ZahyoValue, uccNZZahyo.ZahyoValue);
 			uccNNZahyo.KakudoString = NextName();
 			frm = null;

@@ -1403,7 +1403,7 @@ namespace BriteLin
 				return;
 			frmCalcData oForm = new frmCalcData();
 			oForm = (frmCalcData)ParentForm;
-			oForm.RetZanyo(UcTxP5N.KakudoString,
+			oForm.RetZahyo(UcTxP5N.KakudoString,
 							UcTxP5X.ZahyoValue,
 							UcTxP5Y.ZahyoValue,
 							0);

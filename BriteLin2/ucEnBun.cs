@@ -197,7 +197,7 @@ namespace BriteLin
 			this.btnToro.Click  += new System.EventHandler(ResultToroku);
 			this.btnGC.Click    += new System.EventHandler(GridDataClear);
 			this.btnCalc.Click  += new System.EventHandler(BtnCalcOnClicked);
-			this.rdoSNon.CheckedChanged  += new System.EventHandler(RdoShoftNoOnChecked);
+			this.rdoSNon.CheckedChanged  += new System.EventHandler(RdoShiftNoOnChecked);
 			this.rdoBunka.Click += new System.EventHandler(RdoBunOnClicked);
 			this.rdoTobai.Click += new System.EventHandler(RdoToubaiOnClicked);
 			this.rdoEncho.Click += new System.EventHandler(RdoEnchoOnClicked);
@@ -1185,7 +1185,7 @@ namespace BriteLin
 			{
 				if (Convert.ToBoolean(dGridView["CHK",i].Value))
 				{
-					zPrnForm.RetZanyo(dGridView["P3",i].Value.ToString(),
+					zPrnForm.RetZahyo(dGridView["P3",i].Value.ToString(),
 						Convert.ToDouble(dGridView["X5",i].Value), Convert.ToDouble(dGridView["Y5",i].Value),0);
 					dGridView["CHK",i].Value = false ;
 				}
@@ -1203,9 +1203,9 @@ namespace BriteLin
 			bCalc = false;
 		}
 		/// <summary>
-		/// RdoShoftNoOnChecked シフトなし選択時の処理
+		/// RdoShiftNoOnChecked シフトなし選択時の処理
 		/// </summary>
-		private void RdoShoftNoOnChecked(object obj, System.EventArgs ea)
+		private void RdoShiftNoOnChecked(object obj, System.EventArgs ea)
 		{
 			UcTxPLR.Visible = !rdoSNon.Checked ;
 		}

@@ -240,7 +240,7 @@ namespace BriteLin
 							break;
 						case 1://距離
 							DGridDataHyoji(1, 1);
-							dGridView1["X1", 2].Value = ResultRenge(1);
+							dGridView1["X1", 2].Value = ResultRange(1);
 							break;
 						default:
 							break;
@@ -267,7 +267,7 @@ namespace BriteLin
 							break;
 						case 1://距離
 							DGridDataHyoji(4, 1);
-							dGridView1["X2", 2].Value = ResultRenge(2);
+							dGridView1["X2", 2].Value = ResultRange(2);
 							break;
 						default:
 							break;
@@ -295,7 +295,7 @@ namespace BriteLin
 			dGridView1[iCol + 1, iRow].Value = dPointX.ToString("0.000");
 			dGridView1[iCol + 2, iRow].Value = dPointY.ToString("0.000");
 		}
-		private string ResultRenge(int iEno)
+		private string ResultRange(int iEno)
 		{
 			string sRs = "";
 			double x1=0.0, y1 = 0.0, x2 = 0.0, y2 = 0.0, dRng = 0.0;
@@ -1672,10 +1672,10 @@ namespace BriteLin
 					frmCalcData fCalc = new frmCalcData();
 					fCalc = (frmCalcData)ParentForm;
 
-					fCalc.RetZanyo(dGridView1["N1", 6].Value.ToString(), Convert.ToDouble(dGridView1["X1", 6].Value),
+					fCalc.RetZahyo(dGridView1["N1", 6].Value.ToString(), Convert.ToDouble(dGridView1["X1", 6].Value),
 						Convert.ToDouble(dGridView1["Y1", 6].Value), 0.0);
 					if (iResultType == 3)
-						fCalc.RetZanyo(dGridView1["N2", 6].Value.ToString(), Convert.ToDouble(dGridView1["X2", 6].Value),
+						fCalc.RetZahyo(dGridView1["N2", 6].Value.ToString(), Convert.ToDouble(dGridView1["X2", 6].Value),
 						Convert.ToDouble(dGridView1["Y2", 6].Value), 0.0);
 					fCalc = null;
 					break;

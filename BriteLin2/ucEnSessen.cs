@@ -126,7 +126,7 @@ namespace BriteLin
 
             this.btnClear.Click += new System.EventHandler(this.BtnClearOnClicked);
             this.btnCalc.Click += new System.EventHandler(this.CalcOnClicked);
-            this.btnToroku.Click += new System.EventHandler(this.BtnTorokOnClick);
+            this.btnToroku.Click += new System.EventHandler(this.BtnTorokuOnClick);
             this.dGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(GridCellValueOnChanged);
             btnToroku.Enabled = false;
         }
@@ -185,7 +185,7 @@ namespace BriteLin
                             break;
                         case 1:
                             DGridDataHyoji(1, 1);
-                            dGridView1["X1", 2].Value = ResultRenge(1);
+                            dGridView1["X1", 2].Value = ResultRange(1);
                             break;
                     }
                 }
@@ -217,7 +217,7 @@ namespace BriteLin
             dGridView1[iCol + 1, iRow].Value = dPointX.ToString("0.000");
             dGridView1[iCol + 2, iRow].Value = dPointY.ToString("0.000");
         }
-        private string ResultRenge(int iEno)
+        private string ResultRange(int iEno)
         {
             string sB = "";
             double dX = 0; double dY =0;double dXc =0;double dYc=0;
@@ -1001,7 +1001,7 @@ namespace BriteLin
             ST1 = dSai.ToString() + "-" + dMin.ToString("00") + "-" + dSec.ToString("00");
             return ST1;
         }
-        private void BtnTorokOnClick(Object obj, EventArgs ea)
+        private void BtnTorokuOnClick(Object obj, EventArgs ea)
         {
             switch (iResultType)
             {
@@ -1011,9 +1011,9 @@ namespace BriteLin
                 case 3:
                     frmCalcData frmC = new frmCalcData();
                     frmC = (frmCalcData)this.ParentForm;
-                    frmC.RetZanyo(dGridView1["P2", 2].Value.ToString(), Convert.ToDouble(dGridView1["X2", 2].Value),
+                    frmC.RetZahyo(dGridView1["P2", 2].Value.ToString(), Convert.ToDouble(dGridView1["X2", 2].Value),
                         Convert.ToDouble(dGridView1["Y2", 2].Value), 0);
-                    frmC.RetZanyo(dGridView1["P2", 4].Value.ToString(), Convert.ToDouble(dGridView1["X2", 4].Value),
+                    frmC.RetZahyo(dGridView1["P2", 4].Value.ToString(), Convert.ToDouble(dGridView1["X2", 4].Value),
                         Convert.ToDouble(dGridView1["Y2", 4].Value), 0);
                     frmC = null;
                     break;

@@ -178,7 +178,7 @@ namespace BriteLin
 			rdoRL1.Click += new EventHandler(RdoEnOnClicked);
 			btnClear.Click += new EventHandler(BtnClearOnClicked);
 			btnCalc.Click += new EventHandler(CalcOnClicked);
-			btnToroku.Click += new EventHandler(BtnTorokOnClick);
+			btnToroku.Click += new EventHandler(BtnTorokuOnClick);
 
 
 
@@ -241,7 +241,7 @@ namespace BriteLin
 							break;
 						case 1:
 							DGridDataHyoji(1,1);
-							dGridView1["X1",2].Value = ResultRenge(1);
+							dGridView1["X1",2].Value = ResultRange(1);
 							break;
 					}
 				}
@@ -277,7 +277,7 @@ namespace BriteLin
 			dGridView1[iCol + 1,iRow].Value = dPointX.ToString("0.000");
 			dGridView1[iCol + 2,iRow].Value = dPointY.ToString("0.000");
 		}
-		private string ResultRenge(int iEno)
+		private string ResultRange(int iEno)
 		{
 			string ss = "";
 			double x1 = 0.0,y1 = 0.0,x2 = 0.0,y2 = 0.0;
@@ -1369,19 +1369,19 @@ namespace BriteLin
 				PannZaAddFromGrid();
 			}
 		}
-		private void BtnTorokOnClick(object obj,EventArgs ea)
+		private void BtnTorokuOnClick(object obj,EventArgs ea)
 		{
 			switch(iResultType) {
 				case 2:
 				case 3:
 					frmCalcData ff=new frmCalcData();
 					ff=(frmCalcData)this.ParentForm;
-					ff.RetZanyo(dGridView1["P2",4].Value.ToString(),
+					ff.RetZahyo(dGridView1["P2",4].Value.ToString(),
 						Convert.ToDouble(dGridView1["X2",4].Value),
 						Convert.ToDouble(dGridView1["Y2",4].Value),
 						0);
 					if(iResultType == 3)
-						ff.RetZanyo(dGridView1["P2",5].Value.ToString(),
+						ff.RetZahyo(dGridView1["P2",5].Value.ToString(),
 							Convert.ToDouble(dGridView1["X2",5].Value),
 							Convert.ToDouble(dGridView1["Y2",5].Value),
 							0);

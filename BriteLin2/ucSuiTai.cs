@@ -1293,10 +1293,10 @@ namespace BriteLin
 			z = z - System.Convert.ToDouble(iHun);
 			// 秒に換算
 			z = z * 60;
-			int iBpy = System.Convert.ToInt32(z);
-			if (iBpy == 60) { iBpy = 0; iHun++; }
+			int iByo = System.Convert.ToInt32(z);
+			if (iByo == 60) { iByo = 0; iHun++; }
 			if (iHun == 60) { iHun = 0; iDo++; }
-			return iDo + "-" + iHun.ToString("00") + "-" + iBpy.ToString("00");
+			return iDo + "-" + iHun.ToString("00") + "-" + iByo.ToString("00");
 		}
 
 		/// <summary>
@@ -1532,7 +1532,7 @@ namespace BriteLin
 			// 残ページファイルへ
 			frmCalcData frmMae = new frmCalcData();
 			frmMae = (frmCalcData)(this.ParentForm);
-			frmMae.RetZanyo(uccKNZahyo.KakudoString, uccKXZahyo.ZahyoValue, uccKYZahyo.ZahyoValue, 0.0);
+			frmMae.RetZahyo(uccKNZahyo.KakudoString, uccKXZahyo.ZahyoValue, uccKYZahyo.ZahyoValue, 0.0);
 			frmMae = null;
 			// グリッドビューのデータへ
 			int idx = dGridView.Rows.Count - 1;
@@ -1550,7 +1550,7 @@ namespace BriteLin
 			// 残ページファイルへ
 			frmCalcData frmMae = new frmCalcData();
 			frmMae = (frmCalcData)(this.ParentForm);
-			frmMae.RetZanyo(uccTNZahyo.KakudoString, uccTXZahyo.ZahyoValue, uccTYZahyo.ZahyoValue, 0.0);
+			frmMae.RetZahyo(uccTNZahyo.KakudoString, uccTXZahyo.ZahyoValue, uccTYZahyo.ZahyoValue, 0.0);
 			frmMae = null;
 			// グリッドビューのデータへ
 			int idx = dGridView.Rows.Count - 1;

@@ -203,7 +203,7 @@ namespace BriteLin
 			double dBX = uccBXZahyo.ZahyoValue;
 			double dBY = uccBYZahyo.ZahyoValue;
 			double dBK = uccBKZahyo.KakudoValue;
-			double dSu = uccFKZahyo.KakdoTextValue;
+			double dSu = uccFKZahyo.KakudoTextValue;
 			double dLn = uccLLZahyo.ZahyoValue;
 			double dBX_KX = dBX - dKX;
 			double dBY_KY = dBY - dKY;
@@ -283,7 +283,7 @@ namespace BriteLin
 			{
 				frmCalcData fFcalc = new frmCalcData();
 				fFcalc = (frmCalcData)this.ParentForm;
-				fFcalc.RetZanyo(dGView["point", iGRow].Value.ToString() 
+				fFcalc.RetZahyo(dGView["point", iGRow].Value.ToString() 
 						,Convert.ToDouble(dGView["NewX", iGRow].Value) 
 						,Convert.ToDouble(dGView["NewY", iGRow].Value),0);
 				dGView["TorokuB", iGRow].Value = "True";
@@ -718,7 +718,7 @@ namespace BriteLin
 			string sBack = "";
 			string sBack2 = "";
 			int iPageNum = 0;
-			int iHnago = 0;//測点番号
+			int iBango = 0;//測点番号
 			int iTategyo = 0;//縦に入る行数
 			int iForm = 0;//フォームコピー番号
 
@@ -733,7 +733,7 @@ namespace BriteLin
 				cXml.MakeSettings("A4","true","false","default","1","false");
 				//------------------------
 				iPageNum = 0;//ページ番号
-				iHnago = 0;//測点番号
+				iBango = 0;//測点番号
 				sKikai2 = "";
 				sBack2 = "";
 				if(bSetKan[5])			//器械点により幕を区切る
@@ -768,14 +768,14 @@ namespace BriteLin
 						sBack = dGView["Back",iRoop].Value.ToString();
 						if(sKikai != sKikai2 || sBack != sBack2)
 						{
-							iZyunze[iMkbnNum] = iRoop - iHnago;
+							iZyunze[iMkbnNum] = iRoop - iBango;
 							iMkbnNum ++;
-							iHnago = iRoop;
+							iBango = iRoop;
 						}
 						sKikai2 = sKikai;
 						sBack2 = sBack;
 					}
-					iZyunze[iMkbnNum] = dGView.Rows.Count - iHnago;
+					iZyunze[iMkbnNum] = dGView.Rows.Count - iBango;
 					//----
 					int iArea = 0;//機械点でまとめて一つの図と位置の箱
 					int[] iPlace1 = new int[3];
@@ -786,7 +786,7 @@ namespace BriteLin
 					int iArea2 = 0;
 					bool bIkkatsuB = false;
 					bool bGoControl = false;
-					iHnago = 0;
+					iBango = 0;
 					sKikai = "";
 					sBack = "";
 					for(iForm = 0;iForm <= iMkbnNum;iForm++)
@@ -800,10 +800,10 @@ namespace BriteLin
 						{
 							iPlace1[0] = iGgoHikari;
 							iPlace1[1] = iPlace1[0] + 26;
-							iHnago = 0;
+							iBango = 0;
 							for(int iRoop = iPlace1[0];iRoop < iPlace1[1];iRoop++)
 							{
-								if(iHnago == 0)
+								if(iBango == 0)
 								{
 									iPageNum ++;
 									sPage = "Page :  " + iPageNum.ToString();
@@ -813,15 +813,15 @@ namespace BriteLin
 								sBack2 = dGView[2,iRoop].Value.ToString();
 								if(sKikai2 != sKikai || sBack2 != sBack)
 								{
-									iTategyo = iHnago * 6 + 33;
+									iTategyo = iBango * 6 + 33;
 									PrnPageForm(cXml, sKikai2, sBack2, iRoop, iTategyo);
-									iHnago ++;
+									iBango ++;
 								}
-								iTategyo = iHnago * 6 + 33;
+								iTategyo = iBango * 6 + 33;
 								PrnPageForm(cXml, sKikai2, iRoop, iTategyo);
 								sKikai = sKikai2;
 								sBack = sBack2;
-								iHnago ++;
+								iBango ++;
 
 							}
 							iArea -= 26;
@@ -829,7 +829,7 @@ namespace BriteLin
 							cXml.NewPageMake();
 						}
 						//
-						iHnago = 0;
+						iBango = 0;
 						iPlace1[0] = iGgoHikari;
 						bGoControl = false;
 						bIkkatsuB = false;
@@ -866,15 +866,15 @@ namespace BriteLin
 							sBack2 = dGView[2,iRoop].Value.ToString();
 							if(sKikai2 != sKikai || sBack2 != sBack)
 							{
-								iTategyo = iHnago * 6 + 33;
+								iTategyo = iBango * 6 + 33;
 								PrnPageForm(cXml, sKikai2, sBack2, iRoop, iTategyo);
-								iHnago ++;
+								iBango ++;
 							}
-							iTategyo = iHnago * 6 + 33;
+							iTategyo = iBango * 6 + 33;
 							PrnPageForm(cXml, sKikai2, iRoop, iTategyo);
 							sKikai = sKikai2;
 							sBack = sBack2;
-							iHnago ++;
+							iBango ++;
 
 						}
 						if(bIkkatsuB)
@@ -892,7 +892,7 @@ namespace BriteLin
 				}else{
 					for(iForm = 0;iForm < dGView.Rows.Count;iForm++)
 					{
-						if(iHnago == 0)
+						if(iBango == 0)
 						{
 							if(iForm > 0) cXml.NewPageMake();
 							iPageNum ++;
@@ -903,26 +903,26 @@ namespace BriteLin
 						sBack = dGView[2,iForm].Value.ToString();
 						if(sKikai != sKikai2 || sBack != sBack2)
 						{
-							iTategyo = iHnago * 6 + 33;
+							iTategyo = iBango * 6 + 33;
 							PrnPageForm(cXml, sKikai, sBack, iForm, iTategyo);
-							iHnago ++;
-							if(iHnago == 27)
+							iBango ++;
+							if(iBango == 27)
 							{
 								cXml.NewPageMake();
 								iPageNum ++;
 								sPage = "Page :  " + iPageNum.ToString();
 								if(iForm < dGView.Rows.Count) PrnPageHead(cXml, 27, sTitle, sPage, sDate);
-								iHnago = 0;
+								iBango = 0;
 							}
 						}
-						iTategyo = iHnago * 6 + 33;
+						iTategyo = iBango * 6 + 33;
 						PrnPageForm(cXml, sKikai, iForm, iTategyo);
 						sKikai2 = sKikai;
 						sBack2 = sBack;
-						iHnago ++;
-						if(iHnago == 27)
+						iBango ++;
+						if(iBango == 27)
 						{
-							iHnago = 0;
+							iBango = 0;
 						}
 					}
 				}
@@ -1280,7 +1280,7 @@ namespace BriteLin
 			return pxSfc;
 		}
 		//ManualCalc時の計算結果表示用
-		private void DGrindDataSetGet(ref double[] dDat, int iRow, bool bKou)
+		private void DGridDataSetGet(ref double[] dDat, int iRow, bool bKou)
 		{
 			/* dDat[]
 			 * 0 .. 新点X	1 ..新点Y	2 .. 視準点X	3 .. 視準点Y
@@ -1313,7 +1313,7 @@ namespace BriteLin
 		}
 
 		//Calculate時の結果をグリッド用の配列から切りだして入れてます
-		private void DGrindDataSetGet(ref double[,] dDat,int iRow,bool bKou)
+		private void DGridDataSetGet(ref double[,] dDat,int iRow,bool bKou)
 		{
 			/* dDat[,]
 			 * 0 .. 新点X	1 ..新点Y	2 .. 視準点X	3 .. 視準点Y

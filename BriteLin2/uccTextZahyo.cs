@@ -125,7 +125,7 @@ namespace BriteLin
 			}
 		}
 		// 座標値を数値として返すプロパティ
-		public double KakdoTextValue{
+		public double KakudoTextValue{
 			get{ double d=0.0;
 				if(textBox1.Text!=""){d+=Convert.ToDouble(textBox1.Text.Substring(0,textBox1.Text.IndexOf('.')));
 						d+=Convert.ToDouble(textBox1.Text.Substring(textBox1.Text.IndexOf('.')+1,2))/60.0;

@@ -106,7 +106,7 @@ public class FileTests
         Hojo.Yobu(cConv, "GentenCalc", 9);
         Hojo.Yobu(cConv, "Bl2Xy2000", 360000.0, 1395000.0, 9);
         Assert.Equal(0, (double)cConv.GetType().GetProperty("ResultX").GetValue(cConv), 3);
-        Assert.Equal(0, (double)cConv.GetType().GetProperty("ResyltY").GetValue(cConv), 3);
+        Assert.Equal(0, (double)cConv.GetType().GetProperty("ResultY").GetValue(cConv), 3);
     }
 
     [Fact]

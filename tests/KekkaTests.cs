@@ -169,7 +169,7 @@ public class KekkaTests
         // frmMochiMDI.MenuPreviewOnClick と同じ手順（ShowDialog の代わりに Show）
         frmPreview pv = new frmPreview();
         f.KekkaPDocMake();
-        pv.PrevDocumet = f.ReturnPrintDocument;
+        pv.PrevDocument = f.ReturnPrintDocument;
         pv.PrevDocSet();
         pv.InsatsuXDocument = f.InsatsuXDocument;
         pv.InsatsuName = f.InsatsuDocumentName;
