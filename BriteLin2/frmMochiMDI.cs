@@ -301,7 +301,6 @@ namespace BriteLin
             {
                 xDoc = frmOption.KankyoSetXML;
                 string[] tmp = { "" };
-                tmp = tmp[0].Split(',');
                 XmlNode nd = xDoc.SelectSingleNode("/mochiset/startup/startmenu");
                 bSMenu = Convert.ToBoolean(nd.InnerText);
                 nd = xDoc.SelectSingleNode("/mochiset/kankyoset/calcmess");
@@ -334,11 +333,11 @@ namespace BriteLin
 
         private void MenuHelpQOnClick(object obj, System.EventArgs ea)
         {
-            frmToiawase DenyuForm = new frmToiawase();
-            DenyuForm.KeijibanURL = sKeijibanURL;
-            DenyuForm.ShowDialog();
-            DenyuForm.Dispose();
-            DenyuForm = null;
+            frmToiawase ToiawaseForm = new frmToiawase();
+            ToiawaseForm.KeijibanURL = sKeijibanURL;
+            ToiawaseForm.ShowDialog();
+            ToiawaseForm.Dispose();
+            ToiawaseForm = null;
         }
 
         private void OnFormChanged(object obj, System.EventArgs ea)
@@ -421,7 +420,6 @@ namespace BriteLin
                 xDoc.XmlResolver = null;
                 xDoc.Load(System.IO.Path.Combine(sPath, "BriteLinSet21.xml"));
                 string[] buff = { "" };
-                buff = buff[0].Split(',');
                 XmlNode nd = xDoc.SelectSingleNode("/mochiset/startup/position");
                 buff = nd.InnerText.Split(',');
                 if (buff.Length >= 2)

@@ -145,10 +145,10 @@ namespace BriteLin
 							double y2 = uccBYZahyo.ZahyoValue;
 							double dX = x2 - x1;
 							double dY = y2 - y1;
-							double radian = 90 - Math.Atan2(dX,dY) * 180 / Math.PI;
-							if (radian < 0) radian += 360;
-							if (dX == 0 && dY == 0) radian = 0;	
-							uccBKZahyo.KakudoValue = radian;
+							double dHoukaku = 90 - Math.Atan2(dX,dY) * 180 / Math.PI;
+							if (dHoukaku < 0) dHoukaku += 360;
+							if (dX == 0 && dY == 0) dHoukaku = 0;	
+							uccBKZahyo.KakudoValue = dHoukaku;
 							bCalcO = false;
 						}
 					}
@@ -220,19 +220,14 @@ namespace BriteLin
 			double fv = uccFVZahyo.KakudoTextValue;
 			double ll = uccLLZahyo.ZahyoValue;
 
-			double dx = bx - kx;
-			double dy = by - ky;
-			double dl = Math.Sin ( (fv - 90) * Math.PI / 180) * ll;
 			double newx;
 			double newy;
 			double hlen;
 			double slen;
 			double vlen;
-			double tan;
 			double sec;
 
 			dVal += bk;
-			tan = dVal;
 			dVal = dVal * Math.PI;
 			dVal = dVal / 180;
 			

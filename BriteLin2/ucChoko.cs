@@ -371,7 +371,7 @@ namespace BriteLin
 						dpointAX[iInpType] = value;
 						break;
 					default:
-						dpointX = (double)value;
+						dpointX = value;
 						break;
 				}
 			}
@@ -386,10 +386,10 @@ namespace BriteLin
 					case 1:
 					case 2:
 					case 3:
-						dpointAY[iInpType] = (double)value;
+						dpointAY[iInpType] = value;
 						break;
 					default:
-						dpointY = (double)value;
+						dpointY = value;
 						break;
 				}
 			}
@@ -398,7 +398,7 @@ namespace BriteLin
 		{
 			set
 			{
-				spointName = (string)value;
+				spointName = value;
 				bCalc = false;
 				switch(iInpType)
 				{
@@ -603,9 +603,9 @@ namespace BriteLin
 			ucTZ.Left = iLeft;
 			ucTZ.Height = iHeight;
 			ucTZ.Width = iWidth;
-			ucTZ.CaptionWidth = (int)iCWidth;
-			ucTZ.BackColor = (Color)cBack;
-			ucTZ.CaptionBackColor = (Color)cCBack;
+			ucTZ.CaptionWidth = iCWidth;
+			ucTZ.BackColor = cBack;
+			ucTZ.CaptionBackColor = cCBack;
 			ucTZ.ZahyoCaption = sCaps;
 			ucTZ.HyojiAlign = hAlign;
 			ucTZ.Ketasu = iKet;
@@ -931,17 +931,17 @@ namespace BriteLin
 			clsXmlDocMake xmake = new clsXmlDocMake();
 			PrinDocMake pMake = new PrinDocMake();
 			string docNames = "";
-			string ddary = "";
-			string dTitle = "";
-			string dHiduke = "";
+			string sPage = "";
+			string sTitle = "";
+			string sHiduke = "";
 			string[] prnData = { "", "", "", "", "", "", "", "", "", "" };
 			int iPage = 0;
 
-			dTitle = "直\u3000線\u3000交\u3000点\u3000計\u3000算\u3000書";
+			sTitle = "直　線　交　点　計　算　書";
 			if(bSetKan[3])
-				dHiduke = DateTime.Now.ToLongDateString();
+				sHiduke = DateTime.Now.ToLongDateString();
 			if(bSetKan[4])
-				dHiduke = dHiduke + "  " + DateTime.Now.ToLongTimeString();
+				sHiduke = sHiduke + "  " + DateTime.Now.ToLongTimeString();
 			if(dGridView.Rows.Count > 0)
 			{
 				xmake.MakeDeclaration();
@@ -952,8 +952,8 @@ namespace BriteLin
 				for(int li = 0; li < dGridView.Rows.Count; li++)
 				{
 					iPage++;
-					ddary = "Page :  " + iPage.ToString();
-					PrnPageHead(xmake, 27, dTitle, ddary, dHiduke);
+					sPage = "Page :  " + iPage.ToString();
+					PrnPageHead(xmake, 27, sTitle, sPage, sHiduke);
 					xmake.AddItems("text", dGridView[0,li].Value.ToString(),"48,40;30,7","");
 					xmake.AddItems("text", dGridView[1,li].Value.ToString(),"48,48;30,7","");
 					xmake.AddItems("text", dGridView[2,li].Value.ToString(),"48,56;30,7","");
@@ -1268,17 +1268,17 @@ namespace BriteLin
 				sCe = dGridView[15,li].Value.ToString().Split(new char[] {','});
 				for(int lj = 0; lj < 10; lj++)
 					sDt[lj] = dGridView[lj+5,li].Value.ToString();
-				txmake.AddItem1("row", "直線１\u3000点１," + dGridView[0,li].Value.ToString() + "," + sDt[2] + "," + sDt[3] + ",,");
-				txmake.AddItem1("row", "\u3000\u3000\u3000\u3000点２," + dGridView[1,li].Value.ToString() + "," + sDt[4] + "," + sDt[5] + "," + sCe[0] + "," + sCe[1]);
-				txmake.AddItem1("row", "直線２\u3000点３," + dGridView[2,li].Value.ToString() + "," + sDt[6] + "," + sDt[7] + ",,");
-				txmake.AddItem1("row", "\u3000\u3000\u3000\u3000点４," + dGridView[3,li].Value.ToString() + "," + sDt[8] + "," + sDt[9] + "," + sCe[2] + "," + sCe[3]);
+				txmake.AddItem1("row", "直線１　点１," + dGridView[0,li].Value.ToString() + "," + sDt[2] + "," + sDt[3] + ",,");
+				txmake.AddItem1("row", "　　　　点２," + dGridView[1,li].Value.ToString() + "," + sDt[4] + "," + sDt[5] + "," + sCe[0] + "," + sCe[1]);
+				txmake.AddItem1("row", "直線２　点３," + dGridView[2,li].Value.ToString() + "," + sDt[6] + "," + sDt[7] + ",,");
+				txmake.AddItem1("row", "　　　　点４," + dGridView[3,li].Value.ToString() + "," + sDt[8] + "," + sDt[9] + "," + sCe[2] + "," + sCe[3]);
 				txmake.AddItem1("row", sCoo + sDt[0] + "," + sDt[1] + ",,");
 				txmake.AddItem1("row", ",点１からの距離,,,," + TenkaraKyori(sDt[0],sDt[1],sDt[2],sDt[3]));
 				txmake.AddItem1("row", ",点２からの距離,,,," + TenkaraKyori(sDt[0],sDt[1],sDt[4],sDt[5]));
 				txmake.AddItem1("row", ",点３からの距離,,,," + TenkaraKyori(sDt[0],sDt[1],sDt[6],sDt[7]));
 				txmake.AddItem1("row", ",点４からの距離,,,," + TenkaraKyori(sDt[0],sDt[1],sDt[8],sDt[9]));
-				txmake.AddItem1("row", ",直線式\u3000ｙ＝ " + sCe[4] + " ｘ\u3000＋ " + sCe[5] +",,,,");
-				txmake.AddItem1("row", ",\u3000\u3000\u3000\u3000ｙ＝ " + sCe[6] + " ｘ\u3000＋ " + sCe[7] +",,,,");
+				txmake.AddItem1("row", ",直線式　ｙ＝ " + sCe[4] + " ｘ　＋ " + sCe[5] +",,,,");
+				txmake.AddItem1("row", ",　　　　ｙ＝ " + sCe[6] + " ｘ　＋ " + sCe[7] +",,,,");
 			}
 			txmake.MakeRootElement();
 			pxDoc = txmake.XDocument;
@@ -1293,7 +1293,7 @@ namespace BriteLin
 		{
 			string[] sDt = {"", "", "", "", "", "", "", "", "", ""};
 			double dA, dF;
-			string sSfcHabataki;
+			string sSfcLine;
 			clsXmlDocMake txmake;
 
 			pxSfc = new XmlDocument();
@@ -1310,20 +1310,20 @@ namespace BriteLin
 				{
 					if(dF > 0)
 					{
-						sSfcHabataki = "LA,," + sDt[0] + "," + sDt[1];
-						txmake.AddItem1("row", sSfcHabataki);
-						sSfcHabataki = "LG,," + sDt[4] + "," + sDt[5];
-						txmake.AddItem1("row", sSfcHabataki);
+						sSfcLine = "LA,," + sDt[0] + "," + sDt[1];
+						txmake.AddItem1("row", sSfcLine);
+						sSfcLine = "LG,," + sDt[4] + "," + sDt[5];
+						txmake.AddItem1("row", sSfcLine);
 					}
 				}
 				else
 				{
 					if(dA > 0)
 					{
-						sSfcHabataki = "LA,," + sDt[0] + "," + sDt[1];
-						txmake.AddItem1("row", sSfcHabataki);
-						sSfcHabataki = "LG,," + sDt[2] + "," + sDt[3];
-						txmake.AddItem1("row", sSfcHabataki);
+						sSfcLine = "LA,," + sDt[0] + "," + sDt[1];
+						txmake.AddItem1("row", sSfcLine);
+						sSfcLine = "LG,," + sDt[2] + "," + sDt[3];
+						txmake.AddItem1("row", sSfcLine);
 					}
 				}
 				dA = Convert.ToDouble(TenkaraKyori(sDt[0],sDt[1],sDt[6],sDt[7]));
@@ -1332,35 +1332,35 @@ namespace BriteLin
 				{
 					if(dF > 0)
 					{
-						sSfcHabataki = "LA,," + sDt[0] + "," + sDt[1];
-						txmake.AddItem1("row", sSfcHabataki);
-						sSfcHabataki = "LG,," + sDt[8] + "," + sDt[9];
-						txmake.AddItem1("row", sSfcHabataki);
+						sSfcLine = "LA,," + sDt[0] + "," + sDt[1];
+						txmake.AddItem1("row", sSfcLine);
+						sSfcLine = "LG,," + sDt[8] + "," + sDt[9];
+						txmake.AddItem1("row", sSfcLine);
 					}
 				}
 				else
 				{
 					if(dA > 0)
 					{
-						sSfcHabataki = "LA,," + sDt[0] + "," + sDt[1];
-						txmake.AddItem1("row", sSfcHabataki);
-						sSfcHabataki = "LG,," + sDt[6] + "," + sDt[7];
-						txmake.AddItem1("row", sSfcHabataki);
+						sSfcLine = "LA,," + sDt[0] + "," + sDt[1];
+						txmake.AddItem1("row", sSfcLine);
+						sSfcLine = "LG,," + sDt[6] + "," + sDt[7];
+						txmake.AddItem1("row", sSfcLine);
 					}
 				}
-				sSfcHabataki = "LE," + dGridView[0,li].Value.ToString() + "," + sDt[2] + "," + sDt[3];
-				txmake.AddItem1("row", sSfcHabataki);
-				sSfcHabataki = "LF," + dGridView[1,li].Value.ToString() + "," + sDt[4] + "," + sDt[5];
-				txmake.AddItem1("row", sSfcHabataki);
-				sSfcHabataki = "LE," + dGridView[2,li].Value.ToString() + "," + sDt[6] + "," + sDt[7];
-				txmake.AddItem1("row", sSfcHabataki);
-				sSfcHabataki = "LF," + dGridView[3,li].Value.ToString() + "," + sDt[8] + "," + sDt[9];
-				txmake.AddItem1("row", sSfcHabataki);
+				sSfcLine = "LE," + dGridView[0,li].Value.ToString() + "," + sDt[2] + "," + sDt[3];
+				txmake.AddItem1("row", sSfcLine);
+				sSfcLine = "LF," + dGridView[1,li].Value.ToString() + "," + sDt[4] + "," + sDt[5];
+				txmake.AddItem1("row", sSfcLine);
+				sSfcLine = "LE," + dGridView[2,li].Value.ToString() + "," + sDt[6] + "," + sDt[7];
+				txmake.AddItem1("row", sSfcLine);
+				sSfcLine = "LF," + dGridView[3,li].Value.ToString() + "," + sDt[8] + "," + sDt[9];
+				txmake.AddItem1("row", sSfcLine);
 				if(dGridView[4,li].Value != null)
-					sSfcHabataki = "LE," + dGridView[4,li].Value.ToString() + "," + sDt[0] + "," + sDt[1];
+					sSfcLine = "LE," + dGridView[4,li].Value.ToString() + "," + sDt[0] + "," + sDt[1];
 				else
-					sSfcHabataki = "LE,(交点)," + sDt[0] + "," + sDt[1];
-				txmake.AddItem1("row", sSfcHabataki);
+					sSfcLine = "LE,(交点)," + sDt[0] + "," + sDt[1];
+				txmake.AddItem1("row", sSfcLine);
 			}
 			txmake.MakeRootElement();
 			pxSfc = txmake.XDocument;

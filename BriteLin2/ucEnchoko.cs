@@ -279,7 +279,6 @@ namespace BriteLin
 		}
 		private string ResultRange(int iEno)
 		{
-			string ss = "";
 			double x1 = 0.0,y1 = 0.0,x2 = 0.0,y2 = 0.0;
 			if(iEno == 1) {
 				x1 = Convert.ToDouble(dGridView1["X1",0].Value);
@@ -293,8 +292,7 @@ namespace BriteLin
 			y2 = y1 - dPointY;
 			x1 = Math.Sqrt(x2 * x2 + y2 * y2);
 			sRangLong = x1.ToString("0.000000000000000");
-			ss = x1.ToString("0.000");
-			return ss;
+			return x1.ToString("0.000");
 		}
 		/// <summary>
 		/// 円周上の３点から中心と半径を求めてグリッドに表示する
@@ -792,7 +790,7 @@ namespace BriteLin
 			u3 = Convert.ToInt32(dm);
 			if(u3 == 60) { u3 = 0; u2++; }
 			if(u2 == 60) { u2 = 0; u1++; }
-			return u1.ToString() + "-" + u2.ToString("00") + "-" + u3.ToString("00"); ;
+			return u1.ToString() + "-" + u2.ToString("00") + "-" + u3.ToString("00");
 		}
 		#endregion
 		#region ＣＳＶドキュメントの作成
@@ -866,7 +864,6 @@ namespace BriteLin
 		public XmlDocument SfcUseDocumentMake()
 		{
 			string sLine="";
-			string[] ss={""};
 			pxSfc=new System.Xml.XmlDocument();
 			clsXmlDocMake cXml=new clsXmlDocMake();
 			//作成開始
@@ -1180,9 +1177,9 @@ namespace BriteLin
 
 		private void RdoEnOnClicked(object obj,EventArgs ea)
 		{
-			RadioButton dGrid = (RadioButton)obj;
-			string sName = dGrid.Name.Substring(dGrid.Name.Length - 1,1);
-			dGrid = null;
+			RadioButton rdo = (RadioButton)obj;
+			string sName = rdo.Name.Substring(rdo.Name.Length - 1,1);
+			rdo = null;
 			if(rdoCL1.Checked) {
 				if(sName == "1") ClearGrid(1);
 				if(rdoPR1.Checked) {

@@ -27,7 +27,7 @@ namespace BriteLin
     XmlDocument ppDoc    = new XmlDocument();
     //ＳＦＣ形式ＤＯＭ
     XmlDocument pxSfc=new XmlDocument();
-    //印刷用ＯＡＮＺＵ形式ＤＯＭ
+    //印刷用帳票形式ＤＯＭ
     XmlDocument pxPrn=new XmlDocument();
     //点入力元になる座標
     double    dPointX   =0;
@@ -248,7 +248,6 @@ namespace BriteLin
       string              sTitle;
       string              sTitle2   ="";
       string              sYmd      ="";//年月日　時刻
-      bool                ylzp=false;
       //
       //１．文書題名
       //
@@ -264,7 +263,6 @@ namespace BriteLin
       //３．ページ数
       //
      
-      if( !ylzp  )
       {
         pXml.MakeDeclaration();
         pXml.MakeRootElement("chohyo");
@@ -983,9 +981,7 @@ namespace BriteLin
         dM=System.Math.Floor(dF/60);
         dS=dF-dM*60;
       }
-      string sDms;
-      sDms=dD.ToString()+"-"+dM.ToString("00")+"-"+dS.ToString("00");
-      return sDms;
+      return dD.ToString()+"-"+dM.ToString("00")+"-"+dS.ToString("00");
     }
     //
     //描画用
@@ -994,7 +990,7 @@ namespace BriteLin
     {
       string sTen="";
       uccPanel.Enabled=true;//計算ボタンで使用可　使用可にした場合にははずさないこと
-      //计算書式ＰＤＯＭ
+      //計算書式ＰＤＯＭ
       ppDoc=null;
       ppDoc=new XmlDocument();
       //

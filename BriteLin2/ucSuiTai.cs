@@ -29,7 +29,7 @@ namespace BriteLin
 		private System.Windows.Forms.GroupBox groupBox4;
 		private System.Windows.Forms.Button btnSuiAdd;
 		private System.Windows.Forms.Button btnToroTai;
-		private System.Windows.Forms.Button btnCalc;
+		private System.Windows.Forms.Button btnGCls;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label1;
 		private System.ComponentModel.IContainer components = null;
@@ -214,7 +214,7 @@ namespace BriteLin
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.dGridView = new System.Windows.Forms.DataGridView();
 			this.panel3 = new System.Windows.Forms.Panel();
-			this.btnCalc = new System.Windows.Forms.Button();
+			this.btnGCls = new System.Windows.Forms.Button();
 			this.btnToroTai = new System.Windows.Forms.Button();
 			this.groupBox4 = new System.Windows.Forms.GroupBox();
 			this.btnSuiAdd = new System.Windows.Forms.Button();
@@ -268,7 +268,7 @@ namespace BriteLin
 			// 
 			// panel3
 			// 
-			this.panel3.Controls.Add(this.btnCalc);
+			this.panel3.Controls.Add(this.btnGCls);
 			this.panel3.Controls.Add(this.btnToroTai);
 			this.panel3.Controls.Add(this.groupBox4);
 			this.panel3.Controls.Add(this.btnSuiAdd);
@@ -283,15 +283,15 @@ namespace BriteLin
 			this.panel3.Size = new System.Drawing.Size(258, 206);
 			this.panel3.TabIndex = 0;
 			// 
-			// btnCalc
+			// btnGCls
 			// 
-			this.btnCalc.BackColor = System.Drawing.Color.Yellow;
-			this.btnCalc.Location = new System.Drawing.Point(198, 10);
-			this.btnCalc.Name = "btnCalc";
-			this.btnCalc.Size = new System.Drawing.Size(55, 24);
-			this.btnCalc.TabIndex = 8;
-			this.btnCalc.Text = "Grid C";
-			this.btnCalc.UseVisualStyleBackColor = false;
+			this.btnGCls.BackColor = System.Drawing.Color.Yellow;
+			this.btnGCls.Location = new System.Drawing.Point(198, 10);
+			this.btnGCls.Name = "btnGCls";
+			this.btnGCls.Size = new System.Drawing.Size(55, 24);
+			this.btnGCls.TabIndex = 8;
+			this.btnGCls.Text = "Grid C";
+			this.btnGCls.UseVisualStyleBackColor = false;
 			// 
 			// btnToroTai
 			// 
@@ -588,7 +588,7 @@ namespace BriteLin
 
 			// ボタンイベントハンドラ登録
 			btnClsP.Click += new EventHandler(BtnClearAllOnClicked);
-			btnCalc.Click += new EventHandler(BtnCalcOnClicked);
+			btnGCls.Click += new EventHandler(BtnGClsOnClicked);
 			btnSuiAdd.Click += new EventHandler(BtnAddSuiOnClicked);
 			btnToroTai.Click += new EventHandler(BtnAddTaiOnClicked);
 			chkLine.Click += new EventHandler(ChkLineOnChecked);
@@ -1515,7 +1515,7 @@ namespace BriteLin
 		/// </summary>
 		/// <param name="obj"></param>
 		/// <param name="ea"></param>
-		private void BtnCalcOnClicked(object obj, EventArgs ea)
+		private void BtnGClsOnClicked(object obj, EventArgs ea)
 		{
 			dGridView.Rows.Clear();
 			bCalc = false;

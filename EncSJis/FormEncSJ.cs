@@ -51,7 +51,7 @@ namespace EncSJis
             {
                 if (CheckFileType(sFilePathName))    // 何かのファイル
                 {
-                    KmlResave(sFilePathName); //シフトＪＩＳにエンコードして上書き保存
+                    SjisResave(sFilePathName); //シフトＪＩＳにエンコードして上書き保存
 
                     //フォームの背景色をランダムに設定
                     ResaveFormBackColorSet();
@@ -91,7 +91,7 @@ namespace EncSJis
         /// シフトＪＩＳに変換
         ///     で上書き保存
         /// </summary>
-        private void KmlResave(string sFilePathName)
+        private void SjisResave(string sFilePathName)
         {
             System.IO.StreamReader srGetFileStream = null;
             System.IO.StreamWriter swSaveFileStream = null;
@@ -102,7 +102,7 @@ namespace EncSJis
                 srGetFileStream = new System.IO.StreamReader(sFilePathName);
 
                 //ファイル内容を全て取得
-                string sAllReadKmlData = srGetFileStream.ReadToEnd();
+                string sAllReadData = srGetFileStream.ReadToEnd();
 
                 //ファイル取得ストリームを閉じる
                 srGetFileStream.Close();
@@ -111,7 +111,7 @@ namespace EncSJis
                 swSaveFileStream = new System.IO.StreamWriter(sFilePathName, false, Encoding.Default);
 
                 //ファイルに保存
-                swSaveFileStream.Write(sAllReadKmlData);
+                swSaveFileStream.Write(sAllReadData);
 
                 //ファイル保存ストリームを閉じる
                 swSaveFileStream.Close();
