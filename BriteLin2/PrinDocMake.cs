@@ -203,7 +203,7 @@ namespace BriteLin
 			string	sTag					= "";
 			for(int iCNo = iObjCount; iCNo < oNode[0].ChildNodes.Count; iCNo++)
 			{
-				sTag = oNode[0].ChildNodes[iCNo].Name.ToString().ToUpper().Trim();
+				sTag = oNode[0].ChildNodes[iCNo].Name.ToUpper().Trim();
 				if (ppea.HasMorePages) ppea.HasMorePages    = false;
 				switch (sTag)
 				{
@@ -363,11 +363,11 @@ namespace BriteLin
 			}
 			catch(System.IO.FileNotFoundException exf)
 			{
-				MessageBox.Show("フォルダまたはファイルが見つかりません。\n" + exf.Message.ToString(), "エラー（ノットファウンド）", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("フォルダまたはファイルが見つかりません。\n" + exf.Message, "エラー（ノットファウンド）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			catch(Exception e)
 			{
-				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message.ToString(), "エラー（画像）", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message, "エラー（画像）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -441,7 +441,7 @@ namespace BriteLin
 			}
 			catch(Exception e)
 			{
-				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message.ToString(), "エラー（ライン）", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message, "エラー（ライン）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -501,7 +501,7 @@ namespace BriteLin
 			}
 			catch(Exception e)
 			{
-				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message.ToString(), "エラー（" + sType + "）", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message, "エラー（" + sType + "）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -541,7 +541,7 @@ namespace BriteLin
 			}
 			catch(Exception e)
 			{
-				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message.ToString(), "エラー（Polyline or Polygon）", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message, "エラー（Polyline or Polygon）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -642,7 +642,7 @@ namespace BriteLin
 			}
 			catch(Exception e)
 			{
-				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message.ToString(), "エラー（テキスト）", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message, "エラー（テキスト）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 	}

@@ -249,13 +249,13 @@ namespace BriteLin
         {
             XmlElement xmlAFHead;
             int iS = 0;
-            int iNnn = 0;
+            int iPos = 0;
             int iLn = 0;
-            iNnn = sDat.IndexOf(sDa2);
+            iPos = sDat.IndexOf(sDa2);
             iLn = sDat.Trim().Length;
             iS = sDa2.Length;
             xmlAFHead = pxDoc.CreateElement(sDa2);
-            sDa2 = sDat.Trim().Substring(iNnn + iS + 1, iLn - iNnn - iS - 2);
+            sDa2 = sDat.Trim().Substring(iPos + iS + 1, iLn - iPos - iS - 2);
             xmlAFHead.InnerText = sDa2;
             return (xmlAFHead);
         }

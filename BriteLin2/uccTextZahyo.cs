@@ -73,7 +73,7 @@ namespace BriteLin
 			//
 			InitializeComponent();
 
-			textBox1.Leave+=new EventHandler(ZahyoHyojiOnChanged);
+			textBox1.Leave+=new EventHandler(ZahyoHyojiOnLeave);
 			textBox1.KeyUp+=new KeyEventHandler(ZahyoHyojiOnKeyUp);
 			textBox1.KeyPress+=new KeyPressEventHandler(ZahyoHyojiOnKeyPress);
 		}
@@ -149,7 +149,7 @@ namespace BriteLin
 			set{ textBox1.ReadOnly=value; }
 		}
 		// 入力欄からフォーカスが離れたときのイベント処理
-		private void ZahyoHyojiOnChanged(Object obj,EventArgs ea)
+		private void ZahyoHyojiOnLeave(Object obj,EventArgs ea)
 		{
 			ZahyoHyoji();
 		}
@@ -197,8 +197,7 @@ namespace BriteLin
 			if(ibun>60 || ibyou>60) MessageBox.Show("分か秒に不適当な値があります",
 				"数値確認",
 				MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-			string a=dZ.ToString("0.0000");
-			return a;
+			return dZ.ToString("0.0000");
 		}
 		//////////--------------------------
 		private string pKakudoMoji()

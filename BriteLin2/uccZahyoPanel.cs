@@ -219,7 +219,6 @@ namespace BriteLin
             }
             pdPnt = new double[8];//top,btm,left,right,midH,midV,zoom,bzooml
             string[] sValus = { "" };
-            string sYosis = "";
             string sYosi;
             string sYoss = "";
             double dValu;
@@ -242,11 +241,10 @@ namespace BriteLin
             {
                 //座標
                 sYoss = xNds[0].ChildNodes[k].InnerText;
-                sYosis = sYoss;
-                string[] sYoss_array = sYosis.Split(';');
-                for (i = 0; i < sYoss_array.Length; i++)
+                string[] sYosis = sYoss.Split(';');
+                for (i = 0; i < sYosis.Length; i++)
                 {
-                    sYosi = sYoss_array[i];
+                    sYosi = sYosis[i];
                     sValus = sYosi.Split(',');
                     dValu = Convert.ToDouble(sValus[0]);
                     dValu2 = Convert.ToDouble(sValus[1]);
@@ -307,11 +305,10 @@ namespace BriteLin
             //色
             Pen pen = new Pen(PnColor(sCo),(float)(Convert.ToDouble(sWd)));
             //座標
-            string sValu = sZa;
             string[] sNums;
             PointF pntF;
             PointF pntF2;
-            sNums = sValu.Split(new char[] { ',', ';' });
+            sNums = sZa.Split(new char[] { ',', ';' });
             pntF = pnPointF(sNums[0], sNums[1]);
             pntF2 = pnPointF(sNums[2], sNums[3]);
             //描画
@@ -323,11 +320,10 @@ namespace BriteLin
             float fWd = (float)(dZoom/2.0)+1;
             Pen pen = new Pen(PnColor(sCo),fWd);
             //座標
-            string sValu = sZa;
             string[] sNums;
             PointF pntF;
             RectangleF BrRect;
-            sNums = sValu.Split(',');
+            sNums = sZa.Split(',');
             pntF = pnPointF(sNums[0], sNums[1]);
             BrRect = new RectangleF();
             BrRect.X = pntF.X - (float)(fWd / 2.0);
@@ -343,7 +339,6 @@ namespace BriteLin
             string sZa, string sCo, string sWd, string sRg)
         {
             //座標
-            string sValu = sZa;
             string[] sNums;
             RectangleF BrRect;
             BrRect = new RectangleF();
@@ -357,7 +352,7 @@ namespace BriteLin
             PointF pt=new PointF();
             float fRy;
             float fRx;
-            sNums = sValu.Split(',');
+            sNums = sZa.Split(',');
             dX = 0.0;
             dY = 0.0;
             dRx = 0.0;
@@ -398,10 +393,9 @@ namespace BriteLin
             //フォント
             Font fon = new Font(sFo, (float)Convert.ToDouble(sSz));
             //座標
-            string sValu = sZa;
             string[] sNums;
             PointF pntF;
-            sNums = sValu.Split(',');
+            sNums = sZa.Split(',');
             pntF = pnPointF(sNums[0], sNums[1]);
             grfx.DrawString(sTx, fon, brs, pntF);
             brs = null;
@@ -411,10 +405,9 @@ namespace BriteLin
             string sZa, string sCo, string sFo, string sSz, string sTx, float fRotate)
         {
             //座標
-            string sValu = sZa;
             string[] sNums;
             PointF pntF;
-            sNums = sValu.Split(',');
+            sNums = sZa.Split(',');
             pntF = pnPointF(sNums[0], sNums[1]);
             grfx.TranslateTransform(pntF.X, pntF.Y);
             grfx.RotateTransform(fRotate);
