@@ -337,7 +337,7 @@ namespace BriteLin {
 			rdoBack.CheckedChanged	+= new EventHandler( RdoTxOnCheck ) ;
 			rdoPoint.CheckedChanged += new EventHandler( RdoTxOnCheck ) ;
 
-			UcTxBackColorSet() ;
+			UcTxForeColorSet() ;
 
 			dGridView.BackgroundColor		= Color.LightSkyBlue ;
 			dGridView.DefaultCellStyle.Alignment	= DataGridViewContentAlignment.MiddleRight ;
@@ -418,7 +418,7 @@ namespace BriteLin {
 			ucTZ.HyojiType		= iType ;
 			ucTZ.TextReadOnly	= bRead ;
 		}
-		private void UcTxBackColorSet()
+		private void UcTxForeColorSet()
 		{
 			Color cColor	= Color.Black ;
 			UcTxIX.CaptionForeColor		= cColor ;
@@ -552,7 +552,6 @@ namespace BriteLin {
 		}
 		private string pKakudoString( double dk )
 		{
-			string sMojis	= "" ;
 			string sKak		= dk.ToString( "000.00000" ) ;
 
 			int iDo		= Convert.ToInt32( sKak.Substring( 0 , 3 ) ) ;
@@ -563,8 +562,7 @@ namespace BriteLin {
 			int iByo	= Convert.ToInt32( dByo ) ;
 			if ( iByo == 60 ) { iByo = 0 ; iFun++ ; }
 			if ( iFun == 60 ) { iFun = 0 ; iDo++ ; }
-			sMojis		= string.Format( "{0}-{1:00}-{2:00}" , iDo , iFun , iByo ) ;
-			return sMojis ;
+			return string.Format( "{0}-{1:00}-{2:00}" , iDo , iFun , iByo ) ;
 		}
 		public PrintDocument ResultPrintDocumentGet() {
 			PrintDocument	pDoc		= new PrintDocument() ;
@@ -574,7 +572,7 @@ namespace BriteLin {
 			string			stemp2		= "" ;
 			string			stemp3		= "" ;
 			string			stemp4		= "" ;
-			string			sChike		= "" ;
+			string			sPage		= "" ;
 			int				iPage		= 0 ;
 			int				iRowIndex	= 0 ;
 			int				iLinePos	= 0 ;
@@ -639,8 +637,8 @@ namespace BriteLin {
 							for ( iLoop4 = iLoop2 ; iLoop4 < iLoop3 ; iLoop4++ ) {
 								if ( iLinePos == 0 ) {
 									iPage++ ;
-									sChike	= "Page :  " + iPage.ToString() ;
-									PrnPageHead( xDoc , 26, stemp3 , sChike , stemp4 ) ;
+									sPage	= "Page :  " + iPage.ToString() ;
+									PrnPageHead( xDoc , 26, stemp3 , sPage , stemp4 ) ;
 								}
 								if ( dGridView[0 , iLoop4].Value != null ) {
 									iLoop5 = iLinePos * 6 + 39 ;
@@ -689,8 +687,8 @@ namespace BriteLin {
 						bLaps2		= false ;
 						if ( iLoop1 >= 12 ) {
 							iPage++ ;
-							sChike	= "Page :  " + iPage.ToString() ;
-							PrnPageHead( xDoc , 26 , stemp3 , sChike , stemp4 ) ;
+							sPage	= "Page :  " + iPage.ToString() ;
+							PrnPageHead( xDoc , 26 , stemp3 , sPage , stemp4 ) ;
 							bLaps2	= true ;
 						}
 						else {
@@ -707,8 +705,8 @@ namespace BriteLin {
 								iLinePos++ ;
 							}
 							iPage++ ;
-							sChike	= "Page :  " + iPage.ToString() ;
-							PrnPageHead( xDoc , 12 , stemp3 , sChike , stemp4 ) ;
+							sPage	= "Page :  " + iPage.ToString() ;
+							PrnPageHead( xDoc , 12 , stemp3 , sPage , stemp4 ) ;
 						}
 						iLoop3		+= iLoop1 ;
 						iLoop6		= iLoop3 ;
@@ -752,8 +750,8 @@ namespace BriteLin {
 						if ( bLaps2 ) {
 							xDoc.NewPageMake() ;
 							iPage++ ;
-							sChike	= "Page :  " + iPage.ToString() ;
-							PrnPageHead( xDoc , 0 , stemp3 , sChike , stemp4 ) ;
+							sPage	= "Page :  " + iPage.ToString() ;
+							PrnPageHead( xDoc , 0 , stemp3 , sPage , stemp4 ) ;
 						}
 						PrnGraphMake( xDoc , iLoop7 , iLoop8 , false , bLaps2 ) ;
 						if ( bLaps1 ) PrnGraphMake( xDoc , iLoop9 , iLoop10 , true , bLaps2 ) ;
@@ -764,8 +762,8 @@ namespace BriteLin {
 					for ( int iLoop4 = 0 ; iLoop4 < dGridView.Rows.Count ; iLoop4++ ) {
 						if ( iLinePos == 0 ) {
 							iPage++ ;
-							sChike	= "Page :  " + iPage.ToString() ;
-							PrnPageHead( xDoc , 26 , stemp3  , sChike , stemp4 ) ;
+							sPage	= "Page :  " + iPage.ToString() ;
+							PrnPageHead( xDoc , 26 , stemp3  , sPage , stemp4 ) ;
 						}
 						if ( dGridView[0 , iLoop4].Value != null ) {
 							int iLoop5 = iLinePos * 6 + 39 ;
@@ -1068,7 +1066,7 @@ namespace BriteLin {
 			if ( rdoKikai.Checked ) iInpType = 0 ;
 			if ( rdoBack.Checked  ) iInpType = 1 ;
 			if ( rdoPoint.Checked ) iInpType = 2 ;
-			UcTxBackColorSet() ;
+			UcTxForeColorSet() ;
 		}
 		private void BtnClearOnClick( object obj , EventArgs ea ) {
 			dGridView.Rows.Clear() ;

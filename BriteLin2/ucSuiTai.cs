@@ -61,11 +61,11 @@ namespace BriteLin
 		XmlDocument ppDoc = new System.Xml.XmlDocument();
 		// 座標算出結果ドキュメント
 		XmlDocument pxSfc = new System.Xml.XmlDocument();
-		// cPrinWinで使用する座標算出結果Xmlドキュメント
+		// PrinDocMakeで使用する座標算出結果Xmlドキュメント
 		XmlDocument pxPrn = new System.Xml.XmlDocument();
 		// 印刷する環境設定項目用及び使用箇所を限定する項目
 		bool[] bSetKan = { true, true, true, true, true, true };
-		// cPrinWinで、使用するファイル名
+		// PrinDocMakeで、使用するファイル名
 		string sDocumentName = "";
 
 		public ucSuiTai()
@@ -1005,8 +1005,7 @@ namespace BriteLin
 				}
 
 				// ファイル格納用ラベル
-				string stDocNameYMD = sdocName;
-				sdocName = stDocNameYMD + System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00")
+				sdocName = sdocName + System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00")
 						 + System.DateTime.Now.Day.ToString("00") + System.DateTime.Now.Hour.ToString("00")
 						 + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
 
@@ -1019,7 +1018,7 @@ namespace BriteLin
 				cPri.DocumentName = sdocName;
 				cPri.ReturnPrintDocument();
 				pDocument = cPri.PDocument;
-				// cPrinWindowで使用する生成文字、XmlDocument
+				// PrinDocMakeで使用する生成文字、XmlDocument
 				pxPrn = cXml.XDocument;		// 結果Grid用のドキュメント
 				sDocumentName = sdocName;	// 対応するヘッダービューのドキュメント
 
@@ -1117,7 +1116,7 @@ namespace BriteLin
 			double dYB = 0.0;
 			string sX = "";
 			string sY = "";
-			string sPesString = "";
+			string sPntName = "";
 			string sBaseX = "";
 			string sBaseY = "";
 
@@ -1136,8 +1135,8 @@ namespace BriteLin
 			dXB = -(dXB - dCentX) / dWari + dGraphX;
 			dYB = (dYB - dCentY) / dWari + dGraphY;
 			sX = dYB.ToString() + "," + dXB.ToString();
-			sPesString = dGridView["P1", iCnt].Value.ToString();
-			cXml.AddItems("text", sPesString, sX + ";26,5", "");
+			sPntName = dGridView["P1", iCnt].Value.ToString();
+			cXml.AddItems("text", sPntName, sX + ";26,5", "");
 			// 点２
 			dXB = System.Convert.ToDouble(dGridView["X2", iCnt].Value);
 			dYB = System.Convert.ToDouble(dGridView["Y2", iCnt].Value);
@@ -1146,16 +1145,16 @@ namespace BriteLin
 			sY = sX + "," + dYB.ToString() + "," + dXB.ToString();
 			sBaseX = sX + ",";
 			sX = dYB.ToString() + "," + dXB.ToString();
-			sPesString = dGridView["P2", iCnt].Value.ToString();
-			cXml.AddItems("text", sPesString, sX + ";26,5", "");
+			sPntName = dGridView["P2", iCnt].Value.ToString();
+			cXml.AddItems("text", sPntName, sX + ";26,5", "");
 			// 点３
 			dXB = System.Convert.ToDouble(dGridView["X3", iCnt].Value);
 			dYB = System.Convert.ToDouble(dGridView["Y3", iCnt].Value);
 			dXB = -(dXB - dCentX) / dWari + dGraphX;
 			dYB = (dYB - dCentY) / dWari + dGraphY;
 			sX = dYB.ToString() + "," + dXB.ToString();
-			sPesString = dGridView["P3", iCnt].Value.ToString();
-			cXml.AddItems("text", sPesString, sX + ";26,5", "");
+			sPntName = dGridView["P3", iCnt].Value.ToString();
+			cXml.AddItems("text", sPntName, sX + ";26,5", "");
 			// 交点
 			dXB = System.Convert.ToDouble(dGridView["X4", iCnt].Value);
 			dYB = System.Convert.ToDouble(dGridView["Y4", iCnt].Value);
@@ -1164,9 +1163,9 @@ namespace BriteLin
 			sBaseY = sX + ",";
 			sX = dYB.ToString() + "," + dXB.ToString();
 			sBaseX = sBaseX + sX;
-			if (dGridView["P4", iCnt].Value == null) sPesString = "交点";
-			else sPesString = dGridView["P4", iCnt].Value.ToString();
-			cXml.AddItems("text", sPesString, sX + ";26,5", "");
+			if (dGridView["P4", iCnt].Value == null) sPntName = "交点";
+			else sPntName = dGridView["P4", iCnt].Value.ToString();
+			cXml.AddItems("text", sPntName, sX + ";26,5", "");
 			// 対称
 			dXB = System.Convert.ToDouble(dGridView["X5", iCnt].Value);
 			dYB = System.Convert.ToDouble(dGridView["Y5", iCnt].Value);
@@ -1174,9 +1173,9 @@ namespace BriteLin
 			dYB = (dYB - dCentY) / dWari + dGraphY;
 			sX = dYB.ToString() + "," + dXB.ToString();
 			sBaseY = sBaseY + sX;
-			if (dGridView["P5", iCnt].Value == null) sPesString = "対称点";
-			else sPesString = dGridView["P5", iCnt].Value.ToString();
-			cXml.AddItems("text", sPesString, sX + ";26,5", "");
+			if (dGridView["P5", iCnt].Value == null) sPntName = "対称点";
+			else sPntName = dGridView["P5", iCnt].Value.ToString();
+			cXml.AddItems("text", sPntName, sX + ";26,5", "");
 
 			cXml.AddItems("lineset", "green,,0.1");
 			// 指示線
@@ -1285,7 +1284,7 @@ namespace BriteLin
 			stp = z.ToString("0000.0000");
 			iDo = System.Convert.ToInt32(stp.Substring(0, 4));
 			// 度を引く
-			z = z - System.Convert.ToInt32(iDo);
+			z = z - iDo;
 			// 分に換算
 			z = z * 60;
 			stp = z.ToString("00.0000");

@@ -216,7 +216,7 @@ namespace BriteLin
 			double dHeikin = 0;
 			if(!chkHoko.Checked) dSu += dBK;
 			dHoukaku = dSu;
-			dSu *= 3.141592653589793;
+			dSu *= Math.PI;
 			dSu /= 180;
 
 			dHeikin = Math.Sqrt(dLn * dLn);
@@ -681,11 +681,11 @@ namespace BriteLin
 			double dBX2 = uccBXZahyo.ZahyoValue;
 			double dBY2 = uccBYZahyo.ZahyoValue;
 
-			double dBZ2 = dBX2 - dKX2;
-			double dBK2 = dBY2 - dKY2;
-			double dHoukaku = 90- Math.Atan2(dBZ2,dBK2) * 180 / Math.PI;
+			double dSX = dBX2 - dKX2;
+			double dSY = dBY2 - dKY2;
+			double dHoukaku = 90- Math.Atan2(dSX,dSY) * 180 / Math.PI;
 			if(dHoukaku < 0) dHoukaku += 360;
-			if(dBZ2 == 0 && dBK2 == 0) dHoukaku = 0;
+			if(dSX == 0 && dSY == 0) dHoukaku = 0;
 			uccBKZahyo.KakudoValue = dHoukaku;
 			bCalcO = false;
 
@@ -695,11 +695,11 @@ namespace BriteLin
 										, double dBX
 										, double dBY)
 		{
-			double dBZ2 = dBX - dKX;
-			double dBK2 = dBY - dKY;
-			double dHoukaku = 90- Math.Atan2(dBZ2,dBK2) * 180 / Math.PI;
+			double dSX = dBX - dKX;
+			double dSY = dBY - dKY;
+			double dHoukaku = 90- Math.Atan2(dSX,dSY) * 180 / Math.PI;
 			if(dHoukaku < 0) dHoukaku += 360;
-			if(dBZ2 == 0 && dBK2 == 0) dHoukaku = 0;
+			if(dSX == 0 && dSY == 0) dHoukaku = 0;
 			return dHoukaku;
 		}
 		//xml作成(結果用)
@@ -708,7 +708,6 @@ namespace BriteLin
 			PrintDocument pResPdoc = new PrintDocument();
 			clsXmlDocMake cXml = new clsXmlDocMake();
 			PrinDocMake pPrD = new PrinDocMake();
-			string sItems = "";
 			string sWork = "";
 			string sTitle = "";
 			string sDate = "";
@@ -927,14 +926,12 @@ namespace BriteLin
 					}
 				}
 				cXml.MakeItems(true);//写真とCSV・SFCファイル保存用記録
-				sItems = sWork;
-				sItems = sItems + DateTime.Now.Year.ToString() 
+				sWork = sWork + DateTime.Now.Year.ToString() 
 					+ DateTime.Now.Month.ToString("00")
 					+ DateTime.Now.Day.ToString("00") 
 					+ DateTime.Now.Hour.ToString("00")
 					+ DateTime.Now.Minute.ToString("00") 
 					+ DateTime.Now.Second.ToString("00");
-				sWork = sItems;
 				cXml.MakeRootElement();
 				//-------
 				pPrD.XDocument = cXml.XDocument;

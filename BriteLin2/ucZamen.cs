@@ -353,10 +353,7 @@ namespace BriteLin
 				cDoc.MakeItems("line");
 				cDoc.AddAttribute("color","Green");
 				cDoc.AddAttribute("width","1");
-				if(i == 0)
-					sWork = sWork + ";" + daHos[i,0].ToString() + "," + daHos[i,1].ToString();
-				else
-					sWork = sWork + ";" + daHos[i,0].ToString() + "," + daHos[i,1].ToString();
+				sWork = sWork + ";" + daHos[i,0].ToString() + "," + daHos[i,1].ToString();
 				cDoc.AddInnerText(sWork);
 				cDoc.MakeItems();
 
@@ -404,7 +401,7 @@ namespace BriteLin
 			int					i;
 			int					iGyoNow = 0;		// キリの良い行(印刷ページのラベルと面積の間)
 			int					iRsu;				// 全データ数
-			double				dKaku;				// 面積計算
+			double				dMenseki;				// 面積計算
 			//データ作成
 			sTitle = "座　標　面　積　計　算　書";
 			if(bSetKan[3] == true)					// 印刷日付
@@ -477,8 +474,8 @@ namespace BriteLin
 				cXml.AddItems("text","面積合計",	"142,"+(iGyoLine_1)+ ".5;20,7","");
 				cXml.AddItems("text",dEnchou.ToString("0.000"),	"100,"+(iGyoLine)	+ ".5;18,7","");
 				cXml.AddItems("text",dBaimen.ToString("0.000000"),	"166,"+(iGyoLine)	+ ".5;32,7","");
-				dKaku = Math.Abs(dBaimen/2);
-				cXml.AddItems("text",dKaku.ToString("0.0000000"),	"166,"+(iGyoLine_1)+ ".5;33.8,7","");
+				dMenseki = Math.Abs(dBaimen/2);
+				cXml.AddItems("text",dMenseki.ToString("0.0000000"),	"166,"+(iGyoLine_1)+ ".5;33.8,7","");
 				//２、グラフ付き
 				if(bSetKan[5] == true)
 				{
@@ -695,7 +692,6 @@ namespace BriteLin
 			int		iMaeDo;
 			int		iMaefun;
 			int		iMaebyo;
-			string	sRETURN;
 			double	dblhokoSeisu;
 
 			//＋にしておく！！
@@ -716,9 +712,7 @@ namespace BriteLin
 			iMaebyo = Convert.ToInt32(dblhokoSeisu);
 			if(iMaebyo == 60) { iMaebyo = 0; iMaefun++; }
 			if(iMaefun == 60) { iMaefun = 0; iMaeDo++; }
-			sRETURN = iMaeDo.ToString() + "-" + iMaefun.ToString("00") + "-" + iMaebyo.ToString("00");
-
-			return sRETURN;
+			return iMaeDo.ToString() + "-" + iMaefun.ToString("00") + "-" + iMaebyo.ToString("00");
 		}
 		/// <summary>
 		/// 印刷する項目データを置きかえ
@@ -732,7 +726,7 @@ namespace BriteLin
 		/// </summary>
 		public	XmlDocument	CsvUseDocumentMake()
 		{
-			double		dBaiMen;
+			double		dMenseki;
 			pxDoc = new XmlDocument();
 			clsXmlDocMake cDoc = new clsXmlDocMake();
 			cDoc.MakeDeclaration();
@@ -747,11 +741,11 @@ namespace BriteLin
 										dGridView["G",ix].Value.ToString() + "," +
 										dGridView["S",ix].Value.ToString());
 			//算定
-			dBaiMen = Math.Abs(dBaimen /2);
+			dMenseki = Math.Abs(dBaimen /2);
 			cDoc.AddItem1("row",",,,,周　長," +
 								dEnchou.ToString("0.000") + ",");
 			cDoc.AddItem1("row",",,,,倍面積計,,"+dBaimen.ToString("0.000000"));
-			cDoc.AddItem1("row",",,,,面積合計,,"+dBaiMen.ToString("0.0000000"));
+			cDoc.AddItem1("row",",,,,面積合計,,"+dMenseki.ToString("0.0000000"));
 			cDoc.MakeRootElement();
 			pxDoc = cDoc.XDocument;
 			cDoc = null;
