@@ -897,9 +897,7 @@ namespace BriteLin
 
 			double dTC = Math.Sqrt(dNX*dNX+dNY*dNY);
 
-			string sTC = dTC.ToString("0.000");
-
-			return sTC ;
+			return dTC.ToString("0.000");
 		}
 		/// <summary>
 		/// ChokusenHokokak　点から点への方向を度分秒に変換（点１から２への方向角）
@@ -928,8 +926,7 @@ namespace BriteLin
 			int    iBY = Convert.ToInt32(dKY);
 			if (iBY == 60) { iBY = 0 ; iKY++ ; }
 			if (iKY == 60) { iKY = 0 ; iCX++ ; }
-			sCX = iCX.ToString() + "-" + iKY.ToString("00") + "-" + iBY.ToString("00");
-			return sCX ;
+			return iCX.ToString() + "-" + iKY.ToString("00") + "-" + iBY.ToString("00");
 		}
 		/// <summary>
 		/// プロパティ　印刷環境

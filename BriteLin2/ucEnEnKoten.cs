@@ -320,31 +320,31 @@ namespace BriteLin
 		}
 		private void ResultCircleToGrid(int iEno)
 		{
-			double dX = 0, dA = 0, dB = 0, dDx = 0, dDy = 0;
-			double dEx = 0, dFy = 0, dGx = 0, dGy = 0, dHx = 0, dKx = 0, dLx = 0;
+			double dX1 = 0, dX2 = 0, dX3 = 0, dY1 = 0, dCy = 0;
+			double dY2 = 0, dY3 = 0, dGx = 0, dGy = 0, dHx = 0, dHy = 0, dLx = 0;
 			double dNx = 0, dOx = 0, dPx = 0, dPy = 0, dQx = 0, dQy = 0, dRx = 0, dRy = 0;
-			double dMsnX = 0, dMsnY = 0, dDag = 0, dDyk = 0;
+			double dMsnX = 0, dMsnY = 0, dHankei = 0, dCx = 0;
 			string sRsN = "";
 
 			sRsN = "中心" + iEno.ToString();
-			dX = Convert.ToDouble(dGridView1[iEno * 3 - 1, 3].Value);
-			dDx = Convert.ToDouble(dGridView1[iEno * 3, 3].Value);
-			dA = Convert.ToDouble(dGridView1[iEno * 3 - 1, 4].Value);
-			dEx = Convert.ToDouble(dGridView1[iEno * 3, 4].Value);
-			dB = Convert.ToDouble(dGridView1[iEno * 3 - 1, 5].Value);
-			dFy = Convert.ToDouble(dGridView1[iEno * 3, 5].Value);
+			dX1 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 3].Value);
+			dY1 = Convert.ToDouble(dGridView1[iEno * 3, 3].Value);
+			dX2 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 4].Value);
+			dY2 = Convert.ToDouble(dGridView1[iEno * 3, 4].Value);
+			dX3 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 5].Value);
+			dY3 = Convert.ToDouble(dGridView1[iEno * 3, 5].Value);
 
 			//中点Ｘ、Ｙ計算
-			dGx = (dX + dA) / 2.0;
-			dGy = (dDx + dEx) / 2.0;
-			dHx = (dX + dB) / 2.0;
-			dKx = (dDx + dFy) / 2.0;
+			dGx = (dX1 + dX2) / 2.0;
+			dGy = (dY1 + dY2) / 2.0;
+			dHx = (dX1 + dX3) / 2.0;
+			dHy = (dY1 + dY3) / 2.0;
 
 			//差X,Y計算
-			dPx = dX - dA;
-			dPy = dDx - dEx;
-			dQx = dX - dB;
-			dQy = dDx - dFy;
+			dPx = dX1 - dX2;
+			dPy = dY1 - dY2;
+			dQx = dX1 - dX3;
+			dQy = dY1 - dY3;
 
 			if (dPx == 0)//dPx＝０か調査=同一点
 			{
@@ -368,24 +368,24 @@ namespace BriteLin
 							dGridView1[iEno * 3 - 1, 0].Value = dHx.ToString("0.000");
 							dGridView1[iEno * 3, 0].Value = dGy.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dHx - dX;
-							dMsnY = dGy - dDx;
-							dDag= Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dHx - dX1;
+							dMsnY = dGy - dY1;
+							dHankei= Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2,0].Value =sRsN;
 						}
 						else
 						{
 							dRx = -dQy / dQx;
-							dOx = dHx - dRx * dKx;
+							dOx = dHx - dRx * dHy;
 							dNx = dRx * dGy + dOx;
 							dGridView1[iEno * 3 - 1, 0].Value = dNx.ToString("0.000");
 							dGridView1[iEno * 3, 0].Value = dGy.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dNx - dX;
-							dMsnY = dGy - dDx;
-							dDag = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dNx - dX1;
+							dMsnY = dGy - dY1;
+							dHankei = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2, 0].Value =sRsN;
 						}
 					}
@@ -405,12 +405,12 @@ namespace BriteLin
 						else
 						{
 							dGridView1[iEno * 3 - 1, 0].Value = dGx.ToString("0.000");
-							dGridView1[iEno * 3, 0].Value = dKx.ToString("0.000");
+							dGridView1[iEno * 3, 0].Value = dHy.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dGx - dX;
-							dMsnY = dKx - dDx;
-							dDag = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dGx - dX1;
+							dMsnY = dHy - dY1;
+							dHankei = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2, 0].Value =sRsN;
 						}
 					}
@@ -424,15 +424,15 @@ namespace BriteLin
 						else
 						{
 							dRx = -dQy / dQx;
-							dOx = dHx - dRx * dKx;
+							dOx = dHx - dRx * dHy;
 							dNx = (dGx - dOx) / dRx;
 							dGridView1[iEno * 3 - 1, 0].Value = dGx.ToString("0.000");
 							dGridView1[iEno * 3, 0].Value = dNx.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dGx - dX;
-							dMsnY = dNx - dDx;
-							dDag = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dGx - dX1;
+							dMsnY = dNx - dY1;
+							dHankei = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2, 0].Value =sRsN;
 						}
 					}
@@ -450,14 +450,14 @@ namespace BriteLin
 						{
 							dRx = -dPy / dPx;
 							dOx = dGx - dRx * dGy;
-							dNx = dRx * dKx + dOx;
+							dNx = dRx * dHy + dOx;
 							dGridView1[iEno * 3 - 1, 0].Value = dNx.ToString("0.000");
-							dGridView1[iEno * 3, 0].Value = dKx.ToString("0.000");
+							dGridView1[iEno * 3, 0].Value = dHy.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dNx - dX;
-							dMsnY = dKx - dDx;
-							dDag = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dNx - dX1;
+							dMsnY = dHy - dY1;
+							dHankei = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2, 0].Value =sRsN;
 						}
 					}
@@ -472,10 +472,10 @@ namespace BriteLin
 							dGridView1[iEno * 3 - 1, 0].Value = dHx.ToString("0.000");
 							dGridView1[iEno * 3, 0].Value = dNx.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dHx - dX;
-							dMsnY = dNx - dDx;
-							dDag = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dHx - dX1;
+							dMsnY = dNx - dY1;
+							dHankei = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2, 0].Value =sRsN;
 						}
 						else
@@ -483,16 +483,16 @@ namespace BriteLin
 							dRx = -dPy / dPx;
 							dRy = -dQy / dQx;
 							dLx = -dRx * dGy + dGx;
-							dOx = -dRy * dKx + dHx;
-							dDy = (dOx - dLx) / (dRx - dRy);
-							dDyk = dRx * dDy + dLx;
-							dGridView1[iEno * 3 - 1, 0].Value = dDyk.ToString("0.000");
-							dGridView1[iEno * 3, 0].Value = dDy.ToString("0.000");
+							dOx = -dRy * dHy + dHx;
+							dCy = (dOx - dLx) / (dRx - dRy);
+							dCx = dRx * dCy + dLx;
+							dGridView1[iEno * 3 - 1, 0].Value = dCx.ToString("0.000");
+							dGridView1[iEno * 3, 0].Value = dCy.ToString("0.000");
 							//中心と原点間で半径確認　計算
-							dMsnX = dDyk - dX;
-							dMsnY = dDy - dDx;
-							dDag = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
-							dGridView1[iEno * 3 - 1, 2].Value = dDag.ToString("0.000");
+							dMsnX = dCx - dX1;
+							dMsnY = dCy - dY1;
+							dHankei = Math.Sqrt((dMsnX * dMsnX) + (dMsnY * dMsnY));
+							dGridView1[iEno * 3 - 1, 2].Value = dHankei.ToString("0.000");
 							dGridView1[iEno * 3 - 2, 0].Value =sRsN;
 						}
 					}
@@ -559,8 +559,6 @@ namespace BriteLin
                 paXml.AddItems("text", dGridView1["X2", 2].Value.ToString(),
                     "149,73;24,6", "");
 
-                iType1 = 0;
-                iType2 = 0;
                 iType1 = iCalcType / 10;
                 iType2 = iCalcType % 10;
 
@@ -1353,8 +1351,7 @@ namespace BriteLin
 		{
 			double dSX = dBX - dKX;
 			double dSY = dBY - dKY;
-			double dHoR = Math.Atan2(dSX, dSY);
-			return dHoR;
+			return Math.Atan2(dSX, dSY);
 		}
 		/////////////////////////////////////////////////////////////////////
 		//沢山のイベントメソッドありますので、区分けをしています
@@ -1597,11 +1594,11 @@ namespace BriteLin
 							angle4 = angle4 + 360;
 						}
 
-						//Ｇｒａｄ（度）转为Ｒａｄｉａｎ（角度转为弧度）
+						//Ｇｒａｄ（度）をＲａｄｉａｎ（ラジアン）に変換
 						angle3 = angle3 * Math.PI;
 						angle3 = angle3 / 180;
 
-						//Ｇｒａｄ（度）转为Ｒａｄｉａｎ（角度转为弧度）
+						//Ｇｒａｄ（度）をＲａｄｉａｎ（ラジアン）に変換
 						angle4 = angle4 * Math.PI;
 						angle4 = angle4 / 180;						
 						

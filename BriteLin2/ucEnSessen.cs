@@ -231,28 +231,28 @@ namespace BriteLin
         }
         private void ResultCircleToGrid(int iEno)
         {
-            double dC1; double dC2; double dR1;double dR2;double dR3;
+            double dC1; double dC2; double dR1;double dR2;double dC3;
             double dCx = 0; double dCy = 0; double x1 = 0; double y1 = 0;
             double dK1;
             double dkei1;double dkei2;double dkei3; double dkei4; double dx;double dy;
-            double dkyori; double d1; double d2; double d3;
+            double dR3; double d1; double d2; double d3;
             double dr1; double dr2; double dr3;
             dC1 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 3].Value);
             dR1 = Convert.ToDouble(dGridView1[iEno * 3, 3].Value);
             dC2 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 4].Value);
             dR2 = Convert.ToDouble(dGridView1[iEno * 3, 4].Value);
-            dR3 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 5].Value);
-            dkyori = Convert.ToDouble(dGridView1[iEno * 3, 5].Value);
+            dC3 = Convert.ToDouble(dGridView1[iEno * 3 - 1, 5].Value);
+            dR3 = Convert.ToDouble(dGridView1[iEno * 3, 5].Value);
 
             dCx = (dC1 + dC2) / 2;
             dCy = (dR1 + dR2) / 2;
-            x1 = (dC1 + dR3) / 2;
-            y1 = (dR1 + dkyori) / 2;
+            x1 = (dC1 + dC3) / 2;
+            y1 = (dR1 + dR3) / 2;
 
             d1 = dC1 - dC2;
             d2 = dR1 - dR2;
-            d3 = dC1 - dR3;
-            dK1 = dR1 - dkyori;
+            d3 = dC1 - dC3;
+            dK1 = dR1 - dR3;
 
             if (d1 == 0)
             {
@@ -702,7 +702,6 @@ namespace BriteLin
         public XmlDocument SfcUseDocumentMake()
         {
             string sPS = "";
-            string[] sKns = { "" };
             pxSfc = new XmlDocument();
             clsXmlDocMake clxDc = new clsXmlDocMake();
             clxDc.MakeDeclaration();
@@ -962,7 +961,6 @@ namespace BriteLin
                     if (dHo1 < 0) dHo1 += Math.PI * 2;
                     dj3 = dC2X + Math.Sin(dHo1) * dR1;
                     da = dC2Y + Math.Cos(dHo1) * dR1;
-                    dR1 = Math.Sqrt(dAo * dAo - dR * dR);
                     dAj = Math.Atan2((dj - dC2X) , (dj2 - dC2Y));
                     dAj = Math.PI /2- dAj;
                     if (dAj < 0) dAj += Math.PI * 2;
@@ -985,7 +983,7 @@ namespace BriteLin
         }
         private string KakuString(double ddK)
         {
-            double dSai; double dMin; double dSec; string ST1;
+            double dSai; double dMin; double dSec;
             dSai = Math.Floor(ddK);
             dMin = ddK - dSai;
             dMin = Math.Round(dMin * 3600);
@@ -998,8 +996,7 @@ namespace BriteLin
                 dSec = dMin - Math.Floor(dMin / 60) * 60;
                 dMin = Math.Floor(dMin / 60);
             }
-            ST1 = dSai.ToString() + "-" + dMin.ToString("00") + "-" + dSec.ToString("00");
-            return ST1;
+            return dSai.ToString() + "-" + dMin.ToString("00") + "-" + dSec.ToString("00");
         }
         private void BtnTorokuOnClick(Object obj, EventArgs ea)
         {
