@@ -328,8 +328,7 @@ namespace BriteLin
 		{
 			if (! IsToroOK() ) return;
 			if (! bCalcO ) return;
-			frmCalcData  frm = new frmCalcData();
-			frm = ((frmCalcData)(this.ParentForm));
+			frmCalcData  frm = ((frmCalcData)(this.ParentForm));
 			frm.RetZahyo(uccNNZahyo.KakudoString,
 						 uccNXZahyo.ZahyoValue, uccNYZahyo.ZahyoValue, uccNZZahyo.ZahyoValue);
 			uccNNZahyo.KakudoString = NextName();

@@ -1401,8 +1401,7 @@ namespace BriteLin
 				return;
 			if(UcTxP5Y.KakudoString == "")
 				return;
-			frmCalcData oForm = new frmCalcData();
-			oForm = (frmCalcData)ParentForm;
+			frmCalcData oForm = (frmCalcData)ParentForm;
 			oForm.RetZahyo(UcTxP5N.KakudoString,
 							UcTxP5X.ZahyoValue,
 							UcTxP5Y.ZahyoValue,

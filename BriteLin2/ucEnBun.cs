@@ -1175,8 +1175,7 @@ namespace BriteLin
 		private void ResultToroku(object obj, System.EventArgs ea)
 		{
 			if (!bCalc) return;
-			frmCalcData zPrnForm = new frmCalcData() ;
-			zPrnForm = (frmCalcData)this.ParentForm ;
+			frmCalcData zPrnForm = (frmCalcData)this.ParentForm;
 
 			for (int i=0; i<dGridView.Rows.Count;i++)
 			{

@@ -1666,8 +1666,7 @@ namespace BriteLin
 				case 2://外接
 				case 3://交点
 				case 4://内接
-					frmCalcData fCalc = new frmCalcData();
-					fCalc = (frmCalcData)ParentForm;
+					frmCalcData fCalc = (frmCalcData)ParentForm;
 
 					fCalc.RetZahyo(dGridView1["N1", 6].Value.ToString(), Convert.ToDouble(dGridView1["X1", 6].Value),
 						Convert.ToDouble(dGridView1["Y1", 6].Value), 0.0);

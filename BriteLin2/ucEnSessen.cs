@@ -1006,8 +1006,7 @@ namespace BriteLin
                     MessageBox.Show("指示点は円周上にあります", "登録なし", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     break;
                 case 3:
-                    frmCalcData frmC = new frmCalcData();
-                    frmC = (frmCalcData)this.ParentForm;
+                    frmCalcData frmC = (frmCalcData)this.ParentForm;
                     frmC.RetZahyo(dGridView1["P2", 2].Value.ToString(), Convert.ToDouble(dGridView1["X2", 2].Value),
                         Convert.ToDouble(dGridView1["Y2", 2].Value), 0);
                     frmC.RetZahyo(dGridView1["P2", 4].Value.ToString(), Convert.ToDouble(dGridView1["X2", 4].Value),

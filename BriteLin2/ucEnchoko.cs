@@ -1371,8 +1371,7 @@ namespace BriteLin
 			switch(iResultType) {
 				case 2:
 				case 3:
-					frmCalcData ff=new frmCalcData();
-					ff=(frmCalcData)this.ParentForm;
+					frmCalcData ff=(frmCalcData)this.ParentForm;
 					ff.RetZahyo(dGridView1["P2",4].Value.ToString(),
 						Convert.ToDouble(dGridView1["X2",4].Value),
 						Convert.ToDouble(dGridView1["Y2",4].Value),

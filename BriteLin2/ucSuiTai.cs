@@ -1529,8 +1529,7 @@ namespace BriteLin
 		{
 			if (uccKNZahyo.KakudoString == "") return;
 			// 残ページファイルへ
-			frmCalcData frmMae = new frmCalcData();
-			frmMae = (frmCalcData)(this.ParentForm);
+			frmCalcData frmMae = (frmCalcData)(this.ParentForm);
 			frmMae.RetZahyo(uccKNZahyo.KakudoString, uccKXZahyo.ZahyoValue, uccKYZahyo.ZahyoValue, 0.0);
 			frmMae = null;
 			// グリッドビューのデータへ
@@ -1547,8 +1546,7 @@ namespace BriteLin
 		{
 			if (uccTNZahyo.KakudoString == "") return;
 			// 残ページファイルへ
-			frmCalcData frmMae = new frmCalcData();
-			frmMae = (frmCalcData)(this.ParentForm);
+			frmCalcData frmMae = (frmCalcData)(this.ParentForm);
 			frmMae.RetZahyo(uccTNZahyo.KakudoString, uccTXZahyo.ZahyoValue, uccTYZahyo.ZahyoValue, 0.0);
 			frmMae = null;
 			// グリッドビューのデータへ

@@ -281,8 +281,7 @@ namespace BriteLin
 			int iGRow = dGView.CurrentCell.RowIndex;
 			if(!Convert.ToBoolean(dGView["TorokuB", iGRow].Value))
 			{
-				frmCalcData fFcalc = new frmCalcData();
-				fFcalc = (frmCalcData)this.ParentForm;
+				frmCalcData fFcalc = (frmCalcData)this.ParentForm;
 				fFcalc.RetZahyo(dGView["point", iGRow].Value.ToString() 
 						,Convert.ToDouble(dGView["NewX", iGRow].Value) 
 						,Convert.ToDouble(dGView["NewY", iGRow].Value),0);
