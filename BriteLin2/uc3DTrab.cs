@@ -7,9 +7,9 @@ using System.Xml;
 
 namespace BriteLin
 {
-  /// 
+  /// <summary>
 	/// UC3DTrab - 座標計算 UC
-	/// 
+	/// </summary>
 	public class uc3DTrab : UserControl
 	{
 		private Panel panel2;
@@ -60,9 +60,9 @@ namespace BriteLin
 		private XmlDocument pxDoc = new XmlDocument();
 		private XmlDocument ppDoc = new XmlDocument();
 		private System.ComponentModel.IContainer components = null;
-		/// 
+		/// <summary>
 		/// 座標計算 UC のデフォルトコンストラクタ
-		/// 
+		/// </summary>
 		public uc3DTrab()
 		{
 			InitializeComponent();
@@ -347,9 +347,9 @@ namespace BriteLin
 			else				 uccLLZahyo.ZahyoCaption = "斜距離"; 
 		}
 
-		/// 
+		/// <summary>
 		/// uc 画面初期処理
-		/// 
+		/// </summary>
 		private void StartUp()
 		{
 			Color cwk1 = Color.BurlyWood;
@@ -592,9 +592,9 @@ namespace BriteLin
 			return csbuf;
 		}
 
-		/// 
+		/// <summary>
 		/// リソース クリーンアップ
-		/// 
+		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
 			if( disposing )

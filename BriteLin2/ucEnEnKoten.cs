@@ -511,7 +511,7 @@ namespace BriteLin
             bSetKan = bSet;
         }
 		/// <summary>
-		/// ResultDocumentGet
+		/// ResultPrintDocumentGet
 		/// 印刷に使用するドキュメントを返す
 		/// </summary>
 		/// <returns></returns>
