@@ -351,15 +351,17 @@ namespace BriteLin
 			{
 				if (sFl.Substring(0,2) == "./") sFl = Application.StartupPath + "\\" + sFl.Substring(2,sFl.Length - 2);
 				else if (sDir.Length == 1)      sFl = Application.StartupPath + "\\" + sFl;
+				System.Drawing.Image	iImg	= System.Drawing.Image.FromFile(sFl);
 				switch (dStr.Length)
 				{
 					case 5:
-						grfx.DrawImage(System.Drawing.Image.FromFile(sFl), Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm, Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm);
+						grfx.DrawImage(iImg, Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm, Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm);
 						break;
 					case  7:
-						grfx.DrawImage(System.Drawing.Image.FromFile(sFl), new PointF[]{new PointF(Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm), new PointF(Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm), new PointF(Convert.ToSingle(dStr[5]) * fMm, Convert.ToSingle(dStr[6]) * fMm)});
+						grfx.DrawImage(iImg, new PointF[]{new PointF(Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm), new PointF(Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm), new PointF(Convert.ToSingle(dStr[5]) * fMm, Convert.ToSingle(dStr[6]) * fMm)});
 						break;
 				}
+				iImg.Dispose();		// 画像ファイルを放す
 			}
 			catch(System.IO.FileNotFoundException exf)
 			{
@@ -443,6 +445,7 @@ namespace BriteLin
 			{
 				MessageBox.Show("帳票ファイル内にエラーがあると思われます。\n" + e.Message, "エラー（ライン）", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			aPen.Dispose();
 		}
 
 		// プリント　2B（Arc・Pie・Ellipse・Box）
@@ -464,6 +467,7 @@ namespace BriteLin
 							case "BOX"		: grfx.DrawRectangle(aPen, Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm, Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm); break;
 							default			: break;
 						}
+						aPen.Dispose();
 						break;
 					case "2":
 						Brush	aBrush		= new SolidBrush(LineForeColor2);
@@ -474,6 +478,7 @@ namespace BriteLin
 							case "BOX"		: grfx.FillRectangle(aBrush,  Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm, Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm); break;
 							default			: break;
 						}
+						aBrush.Dispose();
 						break;
 					case "3":
 						HatchBrush	hBrush	= new HatchBrush((System.Drawing.Drawing2D.HatchStyle)HatchNum2, LineForeColor2, LineBackColor2);
@@ -484,6 +489,7 @@ namespace BriteLin
 							case "BOX"		: grfx.FillRectangle(hBrush,  Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm, Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm); break;
 							default			: break;
 						}
+						hBrush.Dispose();
 						break;
 					case "4":
 						LinearGradientBrush	lBrush	= new LinearGradientBrush(LinerZone, LineForeColor2, LineBackColor2, (System.Drawing.Drawing2D.LinearGradientMode)LinerNum2);
@@ -494,6 +500,7 @@ namespace BriteLin
 							case "BOX"		: grfx.FillRectangle(lBrush,  Convert.ToSingle(dStr[1]) * fMm, Convert.ToSingle(dStr[2]) * fMm, Convert.ToSingle(dStr[3]) * fMm, Convert.ToSingle(dStr[4]) * fMm); break;
 							default			: break;
 						}
+						lBrush.Dispose();
 						break;
 					default:
 						break;
@@ -524,18 +531,22 @@ namespace BriteLin
 						Pen	aPen	= new Pen(LineForeColor2, PenWidth2);
 						if (bClose) grfx.DrawPolygon(aPen, pPoint);
 						else		grfx.DrawLines(  aPen, pPoint);
+						aPen.Dispose();
 						break;
 					case 2:
 						Brush	aBrush	= new SolidBrush(LineForeColor2);
 						grfx.FillPolygon(aBrush, pPoint);
+						aBrush.Dispose();
 						break;
 					case 3:
 						HatchBrush	hBrush	= new HatchBrush((System.Drawing.Drawing2D.HatchStyle)HatchNum2, LineForeColor2, LineBackColor2);
 						grfx.FillPolygon(hBrush, pPoint);
+						hBrush.Dispose();
 						break;
 					case 4:
 						LinearGradientBrush	lBrush	= new LinearGradientBrush(LinerZone, LineForeColor2, LineBackColor2, (System.Drawing.Drawing2D.LinearGradientMode)LinerNum2);
 						grfx.FillPolygon(lBrush, pPoint);
+						lBrush.Dispose();
 						break;
 				}
 			}

@@ -515,7 +515,7 @@ namespace BriteLin
 			
 			dTmpLat = φ0;
 
-			while (Math.Abs(dTmpLat - dDltLat) >= 10E-15 && iCou <= 100)
+			do		//原点が赤道（φ0 = 0）でも一度は回す
 			{
 				iCou += 1;
 				dDltLat = dTmpLat;
@@ -525,7 +525,7 @@ namespace BriteLin
 					* Math.Sin(dTmpLat) * Math.Cos(dTmpLat) * Math.Sqrt(1 - Math.Pow(第一離心率, 2)  * Math.Pow(Math.Sin(dTmpLat), 2)) 
 					- 2 * 長半径 * (1 - Math.Pow(第一離心率, 2));
 				dTmpLat += dDltDiv / dDltMul;
-			}
+			} while (Math.Abs(dTmpLat - dDltLat) >= 10E-15 && iCou <= 100);
 			return dTmpLat;
 		}
 		

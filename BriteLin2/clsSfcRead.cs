@@ -251,7 +251,7 @@ namespace BriteLin
             int iS = 0;
             int iPos = 0;
             int iLn = 0;
-            iPos = sDat.IndexOf(sDa2);
+            iPos = sDat.Trim().IndexOf(sDa2);
             iLn = sDat.Trim().Length;
             iS = sDa2.Length;
             xmlAFHead = pxDoc.CreateElement(sDa2);

@@ -178,6 +178,7 @@ namespace BriteLin
             ucEnchoko1.KankyoSentai(bSet);
             ucEnBun1.KankyoSentai(bSet);
             ucEnEnKoten1.KankyoSentai(bSet);
+            ucEnSessen1.KankyoSentai(bSet);
             ucHeron1.KankyoSentai(bSet);
             ucZamen1.KankyoSentai(bSet);
         }

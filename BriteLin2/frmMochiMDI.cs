@@ -569,10 +569,10 @@ namespace BriteLin
             nd = xDoc.SelectSingleNode("/mochiset/kankyoset/paperset");
             value = pagSet.PaperSize.PaperName;
             value = value + "," + pagSet.Landscape.ToString();
-            value = value + "," + Convert.ToDouble(pagSet.Margins.Top / 10).ToString("0.0");
-            value = value + "," + Convert.ToDouble(pagSet.Margins.Bottom / 10).ToString("0.0");
-            value = value + "," + Convert.ToDouble(pagSet.Margins.Left / 10).ToString("0.0");
-            value = value + "," + Convert.ToDouble(pagSet.Margins.Right / 10).ToString("0.0");
+            value = value + "," + (Convert.ToDouble(pagSet.Margins.Top) / 10).ToString("0.0");
+            value = value + "," + (Convert.ToDouble(pagSet.Margins.Bottom) / 10).ToString("0.0");
+            value = value + "," + (Convert.ToDouble(pagSet.Margins.Left) / 10).ToString("0.0");
+            value = value + "," + (Convert.ToDouble(pagSet.Margins.Right) / 10).ToString("0.0");
             nd.InnerText = value;
             nd = xDoc.SelectSingleNode("/mochiset/kankyoset/calcmess");
             nd.InnerText = bSetKan[0].ToString() + "," + bSetKan[1].ToString();

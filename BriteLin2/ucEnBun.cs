@@ -694,7 +694,7 @@ namespace BriteLin
 						}
 
 						cXml.AddItems("textformat","near,,");
-						if (dGridView[1,i].Value == null) 
+						if (dGridView[1,i + j + iKako].Value == null) 
 							cXml.AddItems("text","(計算点)","155," + sTemp + ";25,7","");
 						else
 							cXml.AddItems("text",dGridView[1,i + j + iKako].Value.ToString(),"155," + sTemp + ";25,7","");
@@ -837,7 +837,7 @@ namespace BriteLin
 				
 				sTemp = dGy1.ToString()+","+dGx1.ToString();
 				if (!Convert.ToBoolean(dGridView["BNK",i].Value)) cXml.AddItems("line",sPoint1+","+sTemp);
-				sPoint0 = dGridView["P3",i].Value.ToString();
+				sPoint0 = Convert.ToString(dGridView["P3",i].Value);
 
 				cXml.AddItems("text",sPoint0,sTemp+";26,5","");
 
@@ -1034,7 +1034,7 @@ namespace BriteLin
 		            }
 
 		            sHdai   = "" ;
-		            if (dGridView[1,i].Value == null) 
+		            if (dGridView[1,i + j + iKako].Value == null) 
 		                sHdai = ",(計算点)," ;
 		            else
 		                sHdai = "," + dGridView[1,i + j + iKako].Value.ToString() + "," ;

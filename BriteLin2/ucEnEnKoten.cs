@@ -482,6 +482,12 @@ namespace BriteLin
 						{
 							dRx = -dPy / dPx;
 							dRy = -dQy / dQx;
+							if (dRx == dRy)
+							{
+								dGridView1[iEno * 3 - 2, 0].Value = "ダメ";
+								dGridView1[iEno * 3 - 1, 0].Value = "平行直線";
+								return;
+							}
 							dLx = -dRx * dGy + dGx;
 							dOx = -dRy * dHy + dHx;
 							dCy = (dOx - dLx) / (dRx - dRy);
@@ -1482,6 +1488,7 @@ namespace BriteLin
 			catch (Exception exx)
 			{
 				MessageBox.Show(exx.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				dGridView1[dce.ColumnIndex, dce.RowIndex].Value = "";
 			}
 		}
 		/// <summary>
@@ -1494,6 +1501,7 @@ namespace BriteLin
 			//Check Items not fill
 			bool bMi = false;
 			iResultType = 0;
+			for (int j = 1; j < 7; j++) dGridView1[j, 6].Value = "";	//前の結果を消す
 			if (dGridView1["X1", 0].Value.ToString() == "") bMi = true;
 			if (dGridView1["X2", 0].Value.ToString() == "") bMi = true;
 			if (dGridView1["X1", 2].Value.ToString() == "") bMi = true;

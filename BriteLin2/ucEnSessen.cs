@@ -375,6 +375,12 @@ namespace BriteLin
                         else
                         {
                             dkei1 = -d2 / d1;dkei2 = -dK1 / d3;
+                            if (dkei1 == dkei2)
+                            {
+                                dGridView1[iEno * 3 - 2, 0].Value = "ダメ";
+                                dGridView1[iEno * 3 - 1, 0].Value = "平行直線";
+                                return;
+                            }
                             dkei3 = dCx - dkei1 * dCy;dkei4 = x1 - dkei2 * y1;
                             dx = (-dkei3 + dkei4) / (dkei1 - dkei2);
                             dy = dkei1 * dx + dkei3;
@@ -387,6 +393,10 @@ namespace BriteLin
                     }
                 }
             }
+        }
+        public void KankyoSentai(bool[] bSet)
+        {
+            bSetKan = bSet;
         }
         public PrintDocument ResultPrintDocumentGet()
         {
@@ -904,6 +914,7 @@ namespace BriteLin
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                dGridView1[dce.ColumnIndex, dce.RowIndex].Value = "";
             }
         }
         private void CalcOnClicked(System.Object obj, System.EventArgs ea)

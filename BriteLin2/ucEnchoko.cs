@@ -422,6 +422,11 @@ namespace BriteLin
 						else {
 							ma = -yab / xab;
 							mb = -yac / xac;
+							if(ma == mb) {
+								dGridView1[iEno * 3 - 2,0].Value = "ダメ";
+								dGridView1[iEno * 3 - 1,0].Value = "平行直線";
+								return;
+							}
 							ka = xg - ma * yg;
 							kb = ux - mb * uy;
 
@@ -1221,6 +1226,7 @@ namespace BriteLin
 				}
 			} catch(Exception err) {
 				MessageBox.Show(err.Message,"エラー",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				dGridView1[dce.ColumnIndex,dce.RowIndex].Value = "";
 			}
 		}
 		private void CalcOnClicked(object obj,EventArgs ea)

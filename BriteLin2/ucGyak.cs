@@ -502,6 +502,7 @@ namespace BriteLin {
 			dGridView["Length", iRowIndex ].Value		= dDist.ToString( "0.000" ) ;
 			dGridView["XZa"	, iRowIndex ].Value			= dPointX.ToString("0.000") ;
 			dGridView["YZa"	, iRowIndex ].Value			= dPointY.ToString("0.000") ;
+			pXmlDocGet() ;
 			pGridDataGet() ;
 			uccPanel.Enabled	= true ;
 			uccPanel.GraphXml	= ppDoc ;

@@ -488,7 +488,7 @@ namespace BriteLin
       dPointX=dPointX+5;
       sLinB=dPointY.ToString()+","+dPointX.ToString();
       //中点を与える
-      dSengenN=dPointX;
+      dSengenN=dPointX-5;
       dSengenY=dPointY;
 
       //Ｃ点のレンダリング
@@ -508,7 +508,7 @@ namespace BriteLin
       dPointX=dPointX+5;
       sLinC=dPointY.ToString()+","+dPointX.ToString();
       //点Ｃ点Ａの辺中心
-      dSengenN=(dSengenX+dPointX)/2;
+      dSengenN=(dSengenX+dPointX-5)/2;
       dSengenY=(dSengenV+dPointY)/2;
       sHB=dSengenY.ToString()+","+dSengenN.ToString();
       //
@@ -1030,7 +1030,8 @@ namespace BriteLin
         cXml.MakeItems();
         //頂点の名称は点名が付いてれば点名。違う場合はP欄
         sTenName=dGridView["N",i].Value.ToString();
-        sTenP=dGridView["P",2-i].Value.ToString();
+        sTenP=dGridView["P",2-i].Value.ToString();	//辺長からは１行目の座標がＣ点
+        if( rdoPoint.Checked ) sTenP=dGridView["P",i].Value.ToString();
         cXml.MakeItems("text");
         cXml.AddAttribute("color","White");
         cXml.AddAttribute("font","ＭＳ ゴシック");
@@ -1082,6 +1083,7 @@ namespace BriteLin
         if(iCol<0 || iRow<0)  return;
         if(iCol==2)//辺長
         {
+          bCalc=false;
           string sLen=dGridView[iCol,iRow].Value.ToString();
           if(sLen!="")
           {
@@ -1098,6 +1100,7 @@ namespace BriteLin
       {
         MessageBox.Show(ex.Message,"エラー",
             MessageBoxButtons.OK,MessageBoxIcon.Warning );
+        dGridView[dce.ColumnIndex,dce.RowIndex].Value="";
       }
     }
 

@@ -206,7 +206,7 @@ namespace BriteLin
 			double	dBx = 0;
 			double	dBy = 0;
 
-			if(iRow >1)
+			if(iRow >0)
 			{
 				sBnam = dGridView["P",iRow-1].Value.ToString();
 				dBx = Convert.ToDouble(dGridView["X",iRow-1].Value);

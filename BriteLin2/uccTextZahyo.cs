@@ -194,7 +194,7 @@ namespace BriteLin
 			string sTheta=dZ.ToString("0000.0000");
 			int ibun=Convert.ToInt32(sTheta.Substring(5,2));
 			int ibyou=Convert.ToInt32(sTheta.Substring(7,2));
-			if(ibun>60 || ibyou>60) MessageBox.Show("分か秒に不適当な値があります",
+			if(ibun>=60 || ibyou>=60) MessageBox.Show("分か秒に不適当な値があります",
 				"数値確認",
 				MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 			return dZ.ToString("0.0000");

@@ -313,7 +313,7 @@ namespace BriteLin
             pntF2 = pnPointF(sNums[2], sNums[3]);
             //描画
             grfx.DrawLine(pen, pntF, pntF2);
-            pen = null;
+            pen.Dispose();
         }
         private void PnDrawPoint(Graphics grfx, string sZa, string sCo)
         {
@@ -332,7 +332,7 @@ namespace BriteLin
             BrRect.Height = fWd;
             //描画
             grfx.DrawEllipse(pen, BrRect);
-            pen = null;
+            pen.Dispose();
         }
         private void PnDrawEllipse(
             Graphics grfx,
@@ -382,7 +382,7 @@ namespace BriteLin
             Pen pen = new Pen(PnColor(sCo), (float)(Convert.ToDouble(sWd)));
             //楕円を描画する
             grfx.DrawEllipse(pen, BrRect);
-            pen = null;
+            pen.Dispose();
         }
         private void PnDrawText(
             Graphics grfx,
@@ -398,7 +398,8 @@ namespace BriteLin
             sNums = sZa.Split(',');
             pntF = pnPointF(sNums[0], sNums[1]);
             grfx.DrawString(sTx, fon, brs, pntF);
-            brs = null;
+            brs.Dispose();
+            fon.Dispose();
         }
         private void PnDrawRateText(
             Graphics grfx,
@@ -417,7 +418,8 @@ namespace BriteLin
             Font fon = new Font(sFo, (float)Convert.ToDouble(sSz));
             grfx.DrawString(sTx, fon, brs, 0, 0);
             grfx.ResetTransform();
-            brs = null;
+            brs.Dispose();
+            fon.Dispose();
         }
 
         private Color PnColor(string sCo)

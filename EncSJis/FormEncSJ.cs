@@ -76,8 +76,7 @@ namespace EncSJis
             string[] sExtensions = { "txt", "csv", "sim", "TXT", "CSV", "SIM" };
             foreach (string sExtension in sExtensions)
             {
-                int iExtensionLengs = sExtension.Length;
-                if (sExtension == filePath.Substring(filePath.Length - iExtensionLengs, iExtensionLengs))
+                if (filePath.EndsWith("." + sExtension, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
@@ -124,6 +123,8 @@ namespace EncSJis
             }
             finally
             {
+                if (srGetFileStream != null) srGetFileStream.Close();
+                if (swSaveFileStream != null) swSaveFileStream.Close();
                 srGetFileStream = null;
                 swSaveFileStream = null;
             }

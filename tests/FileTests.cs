@@ -18,8 +18,8 @@ public class FileTests
         Tojiru("frmQZakei");
     }
 
-    // 表題 sText のウィンドウ（ダイアログ、メッセージ）が出たら閉じる
-    static void Tojiru(string sText)
+    // 表題 sText のウィンドウ（ダイアログ、メッセージ）が出たら閉じる（閉じたらタイマーは止まる）
+    internal static Timer Tojiru(string sText)
     {
         Timer t = new Timer();
         t.Interval = 200;
@@ -29,6 +29,7 @@ public class FileTests
                 if (frm.Text == sText) { frm.Close(); t.Stop(); return; }
         };
         t.Start();
+        return t;
     }
 
     [Theory]
@@ -107,6 +108,10 @@ public class FileTests
         Hojo.Yobu(cConv, "Bl2Xy2000", 360000.0, 1395000.0, 9);
         Assert.Equal(0, (double)cConv.GetType().GetProperty("ResultX").GetValue(cConv), 3);
         Assert.Equal(0, (double)cConv.GetType().GetProperty("ResultY").GetValue(cConv), 3);
+
+        // 原点が赤道でも北へ 100 km（子午線上 100010 m）は緯度 0°54′16″
+        Hojo.Yobu(cConv, "KmGentenSet", 0.0, 0.0);
+        Assert.Equal(5416, (double)Hojo.Yobu(cConv, "XyToBl2000", 100000.0, 0.0, 0, 0), 0);
     }
 
     [Fact]

@@ -49,6 +49,16 @@ static class Hojo
         g["Z", iRow].Value = dZ.ToString();
     }
 
+    // 斜めの一直線上の三点をリストに足して、続けてダブルクリックする
+    public static void Itchokusen(frmCalcData f)
+    {
+        for (int i = 0; i < 3; i++)
+        {
+            Uchikomi(f, "Q" + i, i, i);
+            DoubleClick(f, f.ZahyoDataNum - 1);
+        }
+    }
+
     // 計算のページを選ぶ
     public static T Keisan<T>(frmCalcData f, int iPage) where T : Control
     {

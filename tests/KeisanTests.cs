@@ -14,8 +14,10 @@ public class KeisanTests
         Hojo.Uchikomi(f, "D", 0, 10);
         Assert.Equal(4, f.ZahyoDataNum);
         ucZamen uc = Hojo.Keisan<ucZamen>(f, 10);
+        Hojo.DoubleClick(f, 0);
         for (int i = 0; i < 4; i++) Hojo.DoubleClick(f, i);
         Assert.True(f.KeisanShimashitaka());
+        Assert.Equal(4, Hojo.Get<DataGridView>(uc, "dGridView").Rows.Count);   // 一点目を続けて二度選んでも一行
         Assert.StartsWith("100.000000 ㎡", Hojo.Get<Label>(uc, "lblArea").Text);
 
         Hojo.Click(uc, "btnCls");

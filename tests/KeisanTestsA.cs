@@ -71,6 +71,9 @@ public class KeisanTestsA
         Oshi(uc, "rdoInput");
         Utsu(uc, "uccLLZahyo", "-");            // 符号だけなら 0
         Assert.Equal("0.000", Moji(uc, "uccLLZahyo"));
+        Timer t = FileTests.Tojiru("数値確認");
+        Utsu(uc, "uccFKZahyo", "45.6000");       // 60 分は不適当と知らせる
+        Assert.False(t.Enabled);
         Utsu(uc, "uccFKZahyo", "45");
         Utsu(uc, "uccLLZahyo", "10");
         Utsu(uc, "uccNNZahyo", "9");
@@ -234,6 +237,7 @@ public class KeisanTestsA
         Hojo.DoubleClick(f, 3);                 // A→D 30°00′59.81″：秒は分に繰り上がる
         Assert.Equal("30-01-00", g["Hoko", 3].Value);
         Assert.Equal("300-01-00", g["Kyok", 3].Value);
+        Assert.Equal(3, Hojo.Get<uccZahyoPanel>(uc, "uccPanel").GraphXml.SelectNodes("//line").Count);   // 後視・視準の線は点ごとに一本（B、C、D）
         f.Close();
     }
 

@@ -164,6 +164,12 @@ public class KeisanTestsB
         Hojo.Click(uc, "btnToroku");
         Assert.Equal(6, f.ZahyoDataNum);
         Toroku(f, 5, "交点１", "0.000", "-10.000");
+
+        Erabu(uc, "rdoCL1");
+        Erabu(uc, "rdoRL1");
+        Hojo.Itchokusen(f);       // 一直線上の三点を通る円はない
+        Assert.Equal("ダメ", Masu(uc, "dGridView1", "N1", 0));
+        Assert.Equal("平行直線", Masu(uc, "dGridView1", "X1", 0));
         f.Close();
     }
 
@@ -237,6 +243,12 @@ public class KeisanTestsB
         Hojo.Click(uc, "btnToro");
         Assert.Equal(5, f.ZahyoDataNum);
         Toroku(f, 4, "(New3)", "100.000", "107.500");
+
+        g["P3", 1].Value = null;                  // 二つ目の新点の名を消すと、帳票と CSV ではその行が (計算点)
+        f.KekkaPDocMake();
+        Assert.Contains("(New3)", Hojo.Get<ucEnBun>(f, "ucEnBun1").InsatsuUseXmlDocument.OuterXml);
+        Assert.Contains("(計算点)", Hojo.Get<ucEnBun>(f, "ucEnBun1").InsatsuUseXmlDocument.OuterXml);
+        Assert.Equal(",(計算点),100.000,105.000,,", Gyo(f, false)[6].InnerText);
         f.Close();
     }
 
@@ -294,6 +306,11 @@ public class KeisanTestsB
         Erabu(uc, "rdoCL1");      // 円を入れ直すと前の結果は帳票に使わない
         Assert.False(f.KeisanShimashitaka());
         f.KekkaPDocMake();
+
+        Erabu(uc, "rdoRL1");
+        Hojo.Itchokusen(f);       // 一直線上の三点を通る円はない
+        Assert.Equal("ダメ", Masu(uc, "dGridView1", "N1", 0));
+        Assert.Equal("平行直線", Masu(uc, "dGridView1", "X1", 0));
         f.Close();
     }
 
@@ -312,11 +329,17 @@ public class KeisanTestsB
         Erabu(uc, "rdoCL1");
         Erabu(uc, "rdoPR1");      // 中心・半径入力に替える
         Hojo.DoubleClick(f, 0);
+        FileTests.Tojiru("エラー");
+        Hojo.Get<DataGridView>(uc, "dGridView1")["X1", 2].Value = "3m";   // 数でない半径は知らせて消す
+        Assert.Equal("", Masu(uc, "dGridView1", "X1", 2));
         Hojo.Get<DataGridView>(uc, "dGridView1")["X1", 2].Value = "3";
         Hojo.Click(uc, "btnCalc");
         // 半径 3 の接点 (1.8,2.4)（半径 4 なら (3.2,2.4)）
         Assert.Equal("1.800", Masu(uc, "dGridView1", "X2", 2));
         Assert.Equal("2.400", Masu(uc, "dGridView1", "Y2", 2));
+        f.KankyoSentai(new bool[6]);   // 日付なしの設定は帳票に届く
+        f.KekkaPDocMake();
+        Assert.DoesNotContain(DateTime.Now.ToLongDateString(), uc.InsatsuUseXmlDocument.OuterXml);
 
         Hojo.Click(uc, "btnClear");
         Assert.False(f.InsatsuKanouka);

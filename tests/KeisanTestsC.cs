@@ -47,6 +47,11 @@ public class KeisanTestsC
         Assert.False(f.KeisanShimashitaka());
         Assert.False(Hojo.Get<Button>(uc, "btnToroku").Enabled);
         f.KekkaPDocMake();
+
+        Oshite(uc, "rdoRL1");
+        Hojo.Itchokusen(f);                         // 一直線上の三点を通る円はない
+        Assert.Equal("ダメ", g["N1", 0].Value);
+        Assert.Equal("平行直線", g["X1", 0].Value);
         f.Close();
     }
 
@@ -64,10 +69,15 @@ public class KeisanTestsC
         Oshite(uc, "rdoCL2");
         Oshite(uc, "rdoPR2");
         Hojo.DoubleClick(f, 1);
+        g["X2", 2].Value = "7";
+        Hojo.Click(uc, "btnCalc");
+        Assert.Equal("交点２", g["N2", 6].Value);
         g["X2", 2].Value = "6";
         Assert.Equal("4.000", g["X1", 2].Value);
         Assert.Equal("6.000", g["X2", 2].Value);
         Hojo.Click(uc, "btnCalc");
+        Assert.Equal("", g["N2", 6].Value);        // 前の二つ目の交点は残らない
+        Assert.Equal("", g["X2", 6].Value);
         // 中心間 √(36+64) = 10 = 4+6 → 外接、接点は A から C へ 4/10：(2.4, 3.2)
         Assert.Equal("外接円", g["N1", 6].Value);
         Assert.Equal("2.400", g["X1", 6].Value);
@@ -88,12 +98,14 @@ public class KeisanTestsC
     public void HeronThreePointsFromListGiveSidesAreaAndFourFieldSfcAreaRow()
     {
         frmCalcData f = Hojo.DataWindow();
-        Hojo.Uchikomi(f, "A", 0, 0);
+        Hojo.Uchikomi(f, "", 0, 0);
         Hojo.Uchikomi(f, "B", 60, 0);
         Hojo.Uchikomi(f, "C", 0, 80);
         ucHeron uc = Hojo.Keisan<ucHeron>(f, 9);
         for (int i = 0; i < 3; i++) Hojo.DoubleClick(f, i);
         Assert.True(f.KeisanShimashitaka());
+        // 名のない一点目の頂点は図に A と書く
+        Assert.Equal("A", ((XmlElement)Hojo.Get<uccZahyoPanel>(uc, "uccPanel").GraphXml.SelectSingleNode("//text")).GetAttribute("txt"));
         DataGridView g = Hojo.Get<DataGridView>(uc, "dGridView");
         // 向かいの辺：a = BC = √(60²+80²) = 100、b = CA = 80、c = AB = 60、A の内角 90°
         Assert.Equal("100.000", g["L", 0].Value);
@@ -128,7 +140,38 @@ public class KeisanTestsC
         Assert.Equal("12.000", g["L", 3].Value);
         Assert.Equal("6.000 ㎡", g["K", 3].Value);
         Assert.Equal("90-00-00", g["K", 2].Value);
+
+        // 帳票の図：辺長は両端の頂点の真ん中に書く（１行目の座標が C、２行目が B、３行目が A）
+        f.KekkaPDocMake();
+        XmlDocument xPrn = uc.InsatsuUseXmlDocument;
+        Nakaten(xPrn, "3.000", "C", "B");
+        Nakaten(xPrn, "4.000", "A", "C");
+        Nakaten(xPrn, "5.000", "B", "A");
+
+        FileTests.Tojiru("エラー");
+        g["L", 1].Value = "4x";                     // 数でない辺長は知らせて消す
+        Assert.Equal("", g["L", 1].Value);
+        Assert.False(f.KeisanShimashitaka());       // 辺長を変えたら計算し直すまで帳票を作らない
+        g["L", 1].Value = "9";
+        Hojo.Click(uc, "btnCalc");                  // 3+5 < 9 は三角形にならない
+        Assert.False(f.KeisanShimashitaka());
         f.Close();
+    }
+
+    // 帳票の文字 sText の位置が、頂点 s1 と s2 の文字の位置の真ん中
+    static void Nakaten(XmlDocument xPrn, string sText, string s1, string s2)
+    {
+        double[] d = new double[6];
+        string[] sTexts = { sText, s1, s2 };
+        for (int i = 0; i < 3; i++)
+        {
+            XmlNodeList nl = xPrn.SelectNodes("//text[.='" + sTexts[i] + "']");
+            string[] sXy = nl[nl.Count - 1].Attributes["xy"].Value.Split(';')[0].Split(',');
+            d[i * 2] = double.Parse(sXy[0]);
+            d[i * 2 + 1] = double.Parse(sXy[1]);
+        }
+        Assert.Equal((d[2] + d[4]) / 2, d[0], 6);
+        Assert.Equal((d[3] + d[5]) / 2, d[1], 6);
     }
 
     [Fact]

@@ -62,10 +62,12 @@ public class KekkaTests
         Assert.Equal(40, m.Left);
         Assert.Equal(12, ((frmCalcData)m.MdiChildren[0]).DefaultZahyokei);
         m.Left = 60;
+        Hojo.Get<PageSettings>(m, "pagSet").Margins.Top = 125;
         m.Close();
         XmlDocument xDoc = new XmlDocument();
         xDoc.Load(sSettei);
         Assert.Equal("60,30", xDoc.SelectSingleNode("/mochiset/startup/position").InnerText);
+        Assert.Contains(",12.5,", xDoc.SelectSingleNode("/mochiset/kankyoset/paperset").InnerText);
         File.Delete(sSettei);
     }
 
@@ -132,6 +134,14 @@ public class KekkaTests
         Assert.Equal(10, Convert.ToDouble(Hojo.Cell(g, "X", 1)), 3);
         Assert.Equal(5, Convert.ToDouble(Hojo.Cell(g, "Y", 1)), 3);
         Assert.Equal(6.667, Convert.ToDouble(Hojo.Cell(g, "X", 4)), 3);   // 交点
+        g.Close();
+
+        File.WriteAllText(sFile, "    " + sSfc.Replace("\n", "\n    "), Encoding.Default);   // 行頭に空白のある SFC
+        g = Hojo.DataWindow();
+        g.DataFileOpen(sFile);
+        Assert.Equal(5, g.ZahyoDataNum);
+        Assert.Equal("B", Hojo.Cell(g, "Tenmei", 1));
+        Assert.Equal(10, Convert.ToDouble(Hojo.Cell(g, "X", 1)), 3);
         g.Close();
     }
 
