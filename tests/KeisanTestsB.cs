@@ -246,8 +246,8 @@ public class KeisanTestsB
 
         g["P3", 1].Value = null;                  // 二つ目の新点の名を消すと、帳票と CSV ではその行が (計算点)
         f.KekkaPDocMake();
-        Assert.Contains("(New3)", Hojo.Get<ucEnBun>(f, "ucEnBun1").InsatsuUseXmlDocument.OuterXml);
-        Assert.Contains("(計算点)", Hojo.Get<ucEnBun>(f, "ucEnBun1").InsatsuUseXmlDocument.OuterXml);
+        Assert.Contains("(New3)", uc.InsatsuUseXmlDocument.OuterXml);
+        Assert.Contains("(計算点)", uc.InsatsuUseXmlDocument.OuterXml);
         Assert.Equal(",(計算点),100.000,105.000,,", Gyo(f, false)[6].InnerText);
         f.Close();
     }
